@@ -17,9 +17,8 @@ public class EndPageControl : MonoBehaviour {
 	
 	public void OnBackToStartPage()
 	{
-		// Loads the title scene by name, so the scene must be in the build under exactly this
-		// name.
-		Application.LoadLevel("title 151102");
+		// Back to the start page, the scene every other way back to the start loads.
+		Application.LoadLevel("start v0 r0");
 	}
 	public void OnQuitGame()
 	{
