@@ -96,7 +96,10 @@ public static class Player {
 			default:
 				return "unknown command '" + verb + "'\n" + Help;
 		}
-		if (Engine.ActiveScene != scene) answer += "\nscene: " + Engine.ActiveScene;
+		if (Engine.ActiveScene != scene) {
+			Engine.Frame();
+			answer += "\nscene: " + Engine.ActiveScene;
+		}
 		if (Engine.QuitRequested) answer += "\nthe game quits";
 		return answer;
 	}
