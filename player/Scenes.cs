@@ -7,6 +7,7 @@ public static partial class Scenes {
 	public static void Register() {
 		Engine.RegisterScene("start v0 r0", BuildStart);
 		Engine.RegisterScene("end v0 r0", BuildEnd);
+		Engine.RegisterScene("main v0 r0", BuildBattle);
 	}
 
 	static GameObject Obj(string name, params Type[] components) {

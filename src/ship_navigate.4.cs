@@ -147,7 +147,7 @@ public partial class ship_navigate : MonoBehaviour
             }
             else
             {
-                HP_damage -= 0.1f * (ship_prior_HP + ship_HP);
+                HP_damage -= 0.1f * (ship_prior_HP - ship_HP);
                 if (HP_damage < -10.0f) HP_damage = -10.0f;
             }
 
