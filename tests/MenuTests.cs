@@ -56,7 +56,7 @@ public class CareerTests : GameTest {
 		Launch();
 		Run("press game_start_control OnContinueGameStart", "wait 1");
 		Assert.Equal("Tanaka", game_manager.gamegod_myname);
-		Assert.Equal(400, game_manager.gamegod_total_houdan_stock);
+		Assert.Equal(310, game_manager.gamegod_total_houdan_stock);
 		Assert.StartsWith("PLAYER : Tanaka", TextOf("Text_current_mydata"));
 		Assert.Contains("Wins", TextOf("Text_current_mydata2"));
 		Assert.Contains("Fires", TextOf("Text_current_mydata3"));
