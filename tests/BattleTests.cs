@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -10,6 +11,18 @@ public abstract class BattleTest : GameTest {
 		if (magicWords.Length > 0) Run("type InputField_NAMEINPUT 72sdo89xqsspioy8", "wait 1.2");
 		foreach (string word in magicWords) Run("type InputField_magicword " + word, "wait 1.2");
 		Run("press game_start_control " + handler);
+	}
+
+	// A shell made by the given ship's gun; once it has taken its firer and target it is moved
+	// above the given point, where it comes down.
+	protected float LandShell(string firer, Func<Vector3> landAt, string target) {
+		GameObject prefab = Find(firer).transform.Find(firer == "myyamato" ? "main houtou f1" : "houtou f1").GetComponent<houtou_control>().prefab_enemy_houdan;
+		float hp = Ship(target).ship_HP;
+		GameObject shell = UnityEngine.Object.Instantiate(prefab, Find(firer).transform.position + new Vector3(0f, 10f, 0f), Quaternion.LookRotation(new Vector3(0f, -1f, 0f)));
+		Engine.Frame();
+		shell.transform.position = landAt() + new Vector3(0f, 5f, 0f);
+		Run("wait 0.2");
+		return hp - Ship(target).ship_HP;
 	}
 
 	protected static ship_navigate Ship(string name) { return Script<ship_navigate>(name); }

@@ -17,6 +17,7 @@ public abstract class GameTest : IDisposable {
 
 	protected GameTest() {
 		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefsFile);
+		PlayerPrefs.Reload();
 		if (initialStatics == null) {
 			initialStatics = typeof(game_manager).Assembly.GetTypes()
 				.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
