@@ -8,12 +8,20 @@ public static partial class Scenes {
 		Engine.RegisterScene("start v0 r0", BuildStart);
 		Engine.RegisterScene("end v0 r0", BuildEnd);
 		Engine.RegisterScene("main v0 r0", BuildBattle);
+		Engine.RegisterScene("bonus_battle_1", BuildBonus);
+		Engine.RegisterScene("bonus2_battle", BuildBonus);
 	}
 
 	static GameObject Obj(string name, params Type[] components) {
 		var go = new GameObject(name);
 		foreach (var t in components) go.AddComponent(t);
 		return go;
+	}
+
+	// An object of the scene being built, found by name.
+	static GameObject Find(string name) {
+		foreach (var go in Engine.Objects) if (go.name == name) return go;
+		return null;
 	}
 
 	static void BuildStart() {

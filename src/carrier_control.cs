@@ -868,5 +868,9 @@ public class carrier_control : MonoBehaviour
                     }
                 }
         }
+        carrier_collision_check_scan++;
+        if (carrier_collision_check_scan > 6){
+            carrier_collision_check_scan=0;
+        }
     }
 }

@@ -1692,7 +1692,7 @@ public partial class ship_navigate : MonoBehaviour
             {
                 bonus_win_good_number += 1;
             }
-            if (carrier_hp_copy4 <= 4.0f)
+            if (carrier_hp_copy4 <= 0.0f)
             {
                 bonus_win_perfect_number += 1;
                 carrier_hp_copy4 = 0.0f;
@@ -1705,7 +1705,7 @@ public partial class ship_navigate : MonoBehaviour
             {
                 bonus_win_good_number += 1;
             }
-            if (carrier_hp_copy5 <= 5.0f)
+            if (carrier_hp_copy5 <= 0.0f)
             {
                 bonus_win_perfect_number += 1;
                 carrier_hp_copy5 = 0.0f;
