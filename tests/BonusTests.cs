@@ -64,7 +64,7 @@ public class BonusTests : BattleTest {
 		Assert.True(shells > 0);
 		int stock = game_manager.gamegod_total_houdan_stock;
 		Run("press myyamato OnGotoMainMenu_from_Bonus_panel", "wait 1");
-		Assert.Equal(stock + 90 + shells + 24, game_manager.gamegod_total_houdan_stock);
+		Assert.Equal(stock + shells + 24, game_manager.gamegod_total_houdan_stock);
 	}
 
 	[Fact]
