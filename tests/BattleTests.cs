@@ -6,11 +6,15 @@ using Xunit;
 public abstract class BattleTest : GameTest {
 	// From the menu: a new game, the magic words if any, then the battle (or the training battle).
 	protected void StartBattle(string handler = "OnStartGame", params string[] magicWords) {
+		NewGame(magicWords);
+		Run("press game_start_control " + handler);
+	}
+
+	protected void NewGame(string[] magicWords) {
 		Launch();
 		Run("press game_start_control OnNewGameButtonPush", "type InputField_NAMEINPUT Tanaka", "wait 1.2");
 		if (magicWords.Length > 0) Run("type InputField_NAMEINPUT 72sdo89xqsspioy8", "wait 1.2");
 		foreach (string word in magicWords) Run("type InputField_magicword " + word, "wait 1.2");
-		Run("press game_start_control " + handler);
 	}
 
 	// A shell made by the given ship's gun; once it has taken its firer and target it is moved

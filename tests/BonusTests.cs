@@ -5,10 +5,7 @@ using Xunit;
 public class BonusTests : BattleTest {
 	// From the menu: a new game, the magic words if any, the ad that opens the bonus stage, then the stage.
 	void StartBonus(string handler, params string[] magicWords) {
-		Launch();
-		Run("press game_start_control OnNewGameButtonPush", "type InputField_NAMEINPUT Tanaka", "wait 1.2");
-		if (magicWords.Length > 0) Run("type InputField_NAMEINPUT 72sdo89xqsspioy8", "wait 1.2");
-		foreach (string word in magicWords) Run("type InputField_magicword " + word, "wait 1.2");
+		NewGame(magicWords);
 		Assert.True(Script<UnityEngine.UI.Image>("Image_bonus_stage1_cover").enabled);
 		Run("press game_start_control On_AdsVideoPlay4", "wait 6");
 		Assert.False(Script<UnityEngine.UI.Image>("Image_bonus_stage1_cover").enabled);

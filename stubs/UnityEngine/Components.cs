@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine's built-in components: camera, renderers, sound, particles and
-// terrain. They keep what they are given, so the start and tests can read them; nothing is drawn or heard.
+// Stand-in for the Unity engine's built-in components: camera, renderers, sound, particles,
+// terrain and the UI components (Unity UI). They keep what they are given, so the start and tests can read them; nothing is drawn or heard.
 using System.Collections.Generic;
 
 namespace UnityEngine {
@@ -47,9 +47,8 @@ namespace UnityEngine {
 	public class AudioSource : Behaviour {
 		public AudioClip clip { get; set; }
 		public int playCount;
-		public bool isPlaying { get; private set; }
 		public void PlayOneShot(AudioClip clip) { playCount++; }
-		public void Stop() { isPlaying = false; }
+		public void Stop() { }
 	}
 
 	public class ParticleSystem : Component {

@@ -22,20 +22,15 @@ namespace UnityEngine {
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name; }
 
-		public static T Instantiate<T>(T original) where T : Object {
-			return Instantiate(original, Vector3.zero, Quaternion.identity, false);
-		}
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object {
-			return Instantiate(original, position, rotation, true);
-		}
-		static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, bool place) where T : Object {
 			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject source = original as GameObject ?? (original as Component)?.gameObject;
 			if (source == null) return original;
 			var map = new Dictionary<Object, Object>();
 			GameObject copy = GameObject.CloneTree(source, null, map);
 			copy.name = source.name + "(Clone)";
-			if (place) { copy.transform.position = position; copy.transform.rotation = rotation; }
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
 			foreach (var pair in map)
 				if (pair.Value is MonoBehaviour script) script.Remap(map);
 			Engine.AwakeTree(copy);
