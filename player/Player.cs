@@ -116,7 +116,8 @@ public static class Player {
 		return sb.Length == 0 ? (name == null ? "(no text)" : "no active text named '" + name + "'") : sb.ToString().TrimEnd('\n');
 	}
 
-	static GameObject Active(string name) {
+	// The active object of that name, or null (no blank object is made, unlike GameObject.Find).
+	public static GameObject Active(string name) {
 		return Engine.Objects.FirstOrDefault(go => go.name == name && go.activeInHierarchy);
 	}
 

@@ -46,7 +46,7 @@ public abstract class GameTest : IDisposable {
 	}
 
 	protected static GameObject Find(string name) {
-		return Engine.Objects.FirstOrDefault(go => go.name == name && go.activeInHierarchy);
+		return Player.Active(name);
 	}
 
 	protected static T Script<T>(string name) where T : Component {

@@ -16,7 +16,7 @@ namespace UnityEngine {
 		// The enabled camera tagged MainCamera.
 		public static Camera main {
 			get {
-				foreach (var go in Engine.Objects)
+				foreach (var go in Engine.Live)
 					if (go.tag == "MainCamera" && go.activeInHierarchy)
 						foreach (var c in go.GetComponents<Camera>())
 							if (c.enabled) return c;
@@ -65,7 +65,7 @@ namespace UnityEngine {
 		public TerrainData terrainData { get; set; } = new TerrainData();
 		public static Terrain activeTerrain {
 			get {
-				foreach (var go in Engine.Objects)
+				foreach (var go in Engine.Live)
 					if (go.activeInHierarchy)
 						foreach (var t in go.GetComponents<Terrain>())
 							if (t.enabled) return t;

@@ -22,6 +22,8 @@ namespace UnityEngine {
 		internal static event Action FrameHooks;
 		// Every object of the scene and of the kept ones, in creation order.
 		public static GameObject[] Objects { get { return objects.ToArray(); } }
+		// The same, without a copy, for look-ups that change nothing while they run.
+		internal static List<GameObject> Live { get { return objects; } }
 
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; }
 

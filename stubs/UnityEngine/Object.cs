@@ -98,7 +98,7 @@ namespace UnityEngine {
 		// Active object of that name; a name that no object has gives a blank new object (the art is not here).
 		public static GameObject Find(string name) {
 			bool exists = false;
-			foreach (var go in Engine.Objects) {
+			foreach (var go in Engine.Live) {
 				if (go.name != name || go.destroyed || go.isAsset) continue;
 				if (go.activeInHierarchy) return go;
 				exists = true;
