@@ -29,8 +29,8 @@ public class Ads_video_bob_control : MonoBehaviour {
 	{
 		Debug.Log("ShowRewardedAd command start");
 		if (function_select >= 10) {
-			// The battle is paused before the readiness check, so a not-ready result leaves
-			// timeScale at 0 here.
+			// The battle is paused before the readiness check; a not-ready result lifts the
+			// pause again.
 			Time.timeScale = 0f;
 		}
 
@@ -38,15 +38,19 @@ public class Ads_video_bob_control : MonoBehaviour {
 		{
 			Debug.Log("Advertisement is ready");
 			var options = new ShowOptions { resultCallback = HandleShowResult };
-			Advertisement.Show("rewardedVideo", options);
-			// The function ID is saved so the callback knows which reward flag to set.
+			// The function ID is saved before Show so the callback knows which reward flag to
+			// set, even when it reports at once.
 			current_select_function = function_select;
 			current_ads_status = 1;
+			Advertisement.Show("rewardedVideo", options);
 			return 1;
 		}else{
 			Debug.Log("Advertisement is not ready");
 			current_select_function = function_select;
 			current_ads_status = 2;
+			if (function_select >= 10) {
+				Time.timeScale = 1f;
+			}
 			return 0;
 		}
 	}

@@ -137,13 +137,13 @@ public class GameMaster : MonoBehaviour {
             game_total_time_copy = 70;
         }
 
-        // 72 acts as a one-match ticket for the long game. It is cleared right after reading, so
-        // the extended time applies to this match only.
+        // 72 acts as a one-match ticket for the long game. The main instance clears it at its
+        // first sample, after both instances have read it, so the extended time applies to this
+        // match only.
         if (game_manager.gamegod_ads_privilege1 == 72)
         {
             game_total_time_copy = GAME_TOTAL_TIME_MAX;
         }
-        game_manager.gamegod_ads_privilege1 = 0;
 
         // Bonus stages above 9 get the maximum time. The carrier self-destruct step is set to
         // 100000, which game_time_step never reaches within 801 steps, so that block in Update
@@ -251,9 +251,9 @@ public class GameMaster : MonoBehaviour {
         // One sample is taken per whole second. The accumulator resets to 0 instead of subtracting
         // 1, so frame overshoot is dropped and the track drifts slightly slower than real time.
         timer_1second += Time.deltaTime;
-        // Once game_time_step reaches the total, this block stops running and timer_1second is
-        // never reset again. The 180 s check below relies on that.
-        if( timer_1second >= 1.0f && game_time_step < game_total_time_copy)
+        // Once game_time_step reaches the total, or the end sequence has started, this block stops
+        // running and timer_1second is never reset again. The 180 s check below relies on that.
+        if( timer_1second >= 1.0f && game_time_step < game_total_time_copy && battle_end_ena == 0)
         {
             timer_1second = 0;
             // A status of 1 marks a recorded second. OnHistorianMapDraw only plots points with
@@ -290,6 +290,7 @@ public class GameMaster : MonoBehaviour {
 
             if (myship_identify == 1)
             {
+                game_manager.gamegod_ads_privilege1 = 0;
                 if (game_time_step == bonus_debug_carrier_suicide_time)
                 {
                     g_carrier_0.GetComponent<carrier_control>().carrier_HP = -10.0f;
@@ -601,7 +602,8 @@ public class GameMaster : MonoBehaviour {
                                     enemy_hdan_cri_num++;
                                 }
                                 // Final HP is rebuilt from logged hit damage, starting at 100 and
-                                // floored at 0. Shots beyond the 400-slot log are not included.
+                                // floored at 0. Shots beyond the 400-slot log are taken from the
+                                // ship's live HP below.
                                 final_myship_HP -= h_HP_array[ii];
                                 if (final_myship_HP < 0.0f)
                                 {
@@ -644,29 +646,31 @@ public class GameMaster : MonoBehaviour {
 
                 ui_text_mystatistics.enabled = true;
                 ui_text_enemystatistics.enabled = true;
-                // A count of 0 is raised to 1 only to avoid dividing by zero, so an empty side
-                // shows Fire Number 1 and 0% rates.
-                if (my_hdan_num == 0)
+                // A count of 0 is divided as 1 only to avoid dividing by zero, so an empty side
+                // shows Fire Number 0 and 0% rates.
+                int my_hdan_divisor = my_hdan_num;
+                if (my_hdan_divisor == 0)
                 {
-                    my_hdan_num = 1;
+                    my_hdan_divisor = 1;
                 }
                 // Logged errors were already doubled on push, and this doubles the mean again. A
                 // raw error of 10 is stored as 20 and shown as 40.0 m.
-                my_sum_hdanerrdist = 2.0f * my_sum_hdanerrdist / my_hdan_num;
-                float temp_hi = 100.0f * my_hit_num / my_hdan_num;
-                float temp_h_cri = 100.0f * my_hdan_cri_num / my_hdan_num;
+                my_sum_hdanerrdist = 2.0f * my_sum_hdanerrdist / my_hdan_divisor;
+                float temp_hi = 100.0f * my_hit_num / my_hdan_divisor;
+                float temp_h_cri = 100.0f * my_hdan_cri_num / my_hdan_divisor;
                 ui_text_mystatistics.text = "Your Result" +
                     " \n Fire Number= " + my_hdan_num.ToString() +
                     " \n MeanErr= " + my_sum_hdanerrdist.ToString("F1") + " m" +
                     " \n HitRate= " + temp_hi.ToString("F1") + " %" +
                            " \n CriticalRate= " + temp_h_cri.ToString("F1") + " %";
-                if (enemy_hdan_num == 0)
+                int enemy_hdan_divisor = enemy_hdan_num;
+                if (enemy_hdan_divisor == 0)
                 {
-                    enemy_hdan_num = 1;
+                    enemy_hdan_divisor = 1;
                 }
-                enemy_sum_hdanerrdist = 2.0f * enemy_sum_hdanerrdist / enemy_hdan_num;
-                temp_hi = 100.0f * enemy_hit_num / enemy_hdan_num;
-                temp_h_cri = 100.0f * enemy_hdan_cri_num / enemy_hdan_num;
+                enemy_sum_hdanerrdist = 2.0f * enemy_sum_hdanerrdist / enemy_hdan_divisor;
+                temp_hi = 100.0f * enemy_hit_num / enemy_hdan_divisor;
+                temp_h_cri = 100.0f * enemy_hdan_cri_num / enemy_hdan_divisor;
                 ui_text_enemystatistics.text = "Opponent Result" +
                     " \n Fire Number= " + enemy_hdan_num.ToString() +
                     " \n MeanErr= " + enemy_sum_hdanerrdist.ToString("F1") + " m" +
@@ -674,7 +678,7 @@ public class GameMaster : MonoBehaviour {
                             " \n CriticalRate= " + temp_h_cri.ToString("F1") + " %";
 
 
-                // The enemy's final HP is lowered to the ship's live HP when that is smaller, so
+                // Each side's final HP is lowered to the ship's live HP when that is smaller, so
                 // damage missing from the log still counts.
                 if (final_enemyship_HP > g_enemy_battleship.GetComponent<ship_navigate>().ship_HP)
                 {
@@ -682,6 +686,14 @@ public class GameMaster : MonoBehaviour {
                     if (final_enemyship_HP < 0.0f)
                     {
                         final_enemyship_HP = 0.0f;
+                    }
+                }
+                if (final_myship_HP > g_my_battleship.GetComponent<ship_navigate>().ship_HP)
+                {
+                    final_myship_HP = g_my_battleship.GetComponent<ship_navigate>().ship_HP;
+                    if (final_myship_HP < 0.0f)
+                    {
+                        final_myship_HP = 0.0f;
                     }
                 }
 
@@ -729,9 +741,9 @@ public class GameMaster : MonoBehaviour {
 
                     ui_text_gameresult.enabled = true;
 
-                    // Every branch here is booked as a win in the records, including the ones
-                    // labelled draw or decision loss on screen. Only the displayed text differs by
-                    // stage level.
+                    // Every branch here is booked as a win in the records, including the one
+                    // labelled draw on screen, except the decision loss, which is booked as a
+                    // loss.
                     if (my_hp_point > enemy_hp_point || ((final_myship_HP > 0.0f) && final_enemyship_HP <= 0.0f))
                     {
                         my_win_point = 2;
@@ -755,11 +767,19 @@ public class GameMaster : MonoBehaviour {
                         else {
                             ui_text_gameresult.text = "You Lose in Decision";
                             if (game_manager.gamegod_systemlanguage == 1) { ui_text_gameresult.text = "あなたの判定負け"; }
+                            my_win_point = -2;
+                            temp_lose = 1;
                         }
-                        temp_win = 1;
-                        game_manager.gamegod_win_num++;
-                        game_manager.gamegod_lastgame_result++;
-                        game_manager.gamegod_accumlated_my_level += (game_manager.gamegod_my_level+1);
+                        if (temp_lose == 0) {
+                            temp_win = 1;
+                            game_manager.gamegod_win_num++;
+                            game_manager.gamegod_lastgame_result++;
+                            game_manager.gamegod_accumlated_my_level += (game_manager.gamegod_my_level+1);
+                        } else {
+                            game_manager.gamegod_lose_num++;
+                            game_manager.gamegod_lastgame_result--;
+                            game_manager.gamegod_accumlated_my_level += (game_manager.gamegod_my_level-1);
+                        }
                     }
                     else if (my_hp_point == enemy_hp_point || (final_myship_HP <= 0.0f && final_enemyship_HP <= 0.0f)) {
                         my_win_point = 0;
@@ -871,8 +891,6 @@ public class GameMaster : MonoBehaviour {
 
                     game_manager.gamegod_game_num ++;
                     game_manager.gamegod_win_point +=  my_win_total_point;
-                    // Global fire counts use my_hdan_num after the zero guard, so a match with no
-                    // shots still adds 1.
                     game_manager.gamegod_fire_num += my_hdan_num;
                     game_manager.gamegod_hit_num += my_hit_num;
                     game_manager.gamegod_critical_num += my_hdan_cri_num;

@@ -38,7 +38,7 @@ public class bomb_control : MonoBehaviour
         enemy_houdan_trace_enable = 0;
 
         //子オブジェクトに割り当てた火の玉がもし残った場合－消すことが出来ないので親から切り離してから親を削除する
-        if (GameObject.Find("enemy_houdan_trace").transform.IsChildOf(transform))
+        if (transform.Find("enemy_houdan_trace") != null)
         {
             g_enemy_houdan_trace = transform.Find("enemy_houdan_trace").gameObject;
             enemy_houdan_trace_enable = 1;

@@ -377,8 +377,9 @@ public class carrier_control : MonoBehaviour
             major_target[2,0] = new Vector3(-1282.0f,0.0f,-16.0f);
             major_target[2,1] = new Vector3(-994.0f,0.0f,-256.0f);
             major_target[2,2] = new Vector3(-593.0f,0.0f,-1289.0f);
-            // Half the time slot 0 starts from an alternate position. Its route stays row 0.
-            if (Random.value < 0.5f){
+            // Half the time slot 0 starts from an alternate position. Its route stays row 0. Only
+            // slot 0's own instance rolls, once.
+            if (my_carrier_id == 0 && Random.value < 0.5f){
                 g_carrier_0.transform.position = new Vector3(-918.0f,0.0f,237.0f);
                 g_carrier_0.transform.eulerAngles = new Vector3(0.0f,160.0f,0.0f );
                 carrier_path_select[0]=0;

@@ -696,8 +696,8 @@ public class game_start_control : MonoBehaviour {
 			// *** write analytics event *** battle ended
 			string my_battle_id = string.Empty;
 			// The analytics id is chosen by bonus_stage band: under 9 is a regular battle, 10-12
-			// goes to "carriers", and 30-32 (set by On_Bonus_Stage2_start) matches none of these
-			// bands and leaves the id empty. Training takes priority over the band.
+			// goes to "carriers", and 30-32 (set by On_Bonus_Stage2_start) to "manyship".
+			// Training takes priority over the band.
 			if(game_manager.gamegod_training_battle_mode != 0)
 			{
 				my_battle_id = "training";
@@ -712,7 +712,7 @@ public class game_start_control : MonoBehaviour {
 				// Level bonus class two
 				my_battle_id = "carriers" + game_manager.gamegod_bonus_stage.ToString();
 			}
-			else if(game_manager.gamegod_bonus_stage < 29)
+			else if(game_manager.gamegod_bonus_stage < 39)
 			{
 				// Level bonus class three
 				my_battle_id = "manyship" + game_manager.gamegod_bonus_stage.ToString();
@@ -1256,13 +1256,13 @@ public class game_start_control : MonoBehaviour {
 					{
 						ui_text_this_battle_houdan_num.text = "次回戦闘搭載砲弾数: 150 (最大搭載)";
 					}
-					else if(game_manager.gamegod_total_houdan_stock > 30)
+					else if(game_manager.gamegod_total_houdan_stock > 48)
 					{
 						ui_text_this_battle_houdan_num.text = "次回戦闘搭載砲弾数: " + game_manager.gamegod_total_houdan_stock.ToString();
 					}
 					else
 					{
-						ui_text_this_battle_houdan_num.text = "次回戦闘搭載砲弾数: 30 (最小搭載)";
+						ui_text_this_battle_houdan_num.text = "次回戦闘搭載砲弾数: 48 (最小搭載)";
 					}
 				}
 			}
@@ -1295,13 +1295,13 @@ public class game_start_control : MonoBehaviour {
 					{
 						ui_text_this_battle_houdan_num.text = "Nect Battle Shells: 150 (Full)";
 					}
-					else if(game_manager.gamegod_total_houdan_stock > 30)
+					else if(game_manager.gamegod_total_houdan_stock > 48)
 					{
 						ui_text_this_battle_houdan_num.text = "Next Battle Shells: " + game_manager.gamegod_total_houdan_stock.ToString();
 					}
 					else
 					{
-						ui_text_this_battle_houdan_num.text = "Next Battle Shells: 30 (Min)";
+						ui_text_this_battle_houdan_num.text = "Next Battle Shells: 48 (Min)";
 					}
 				}
 			}
@@ -2147,6 +2147,7 @@ public class game_start_control : MonoBehaviour {
 		OnParameterLoad();
 		battle_stage = game_manager.gamegod_my_level;
 		myship_select = game_manager.gamegod_myship_select;
+		enemyship_select = game_manager.gamegod_enemyship_select;
 		// Shells loaded for a battle that was never returned from are added back to stock after
 		// the saved parameters are loaded. This relies on OnParameterLoad having just restored
 		// this_battle_houdan.
@@ -2513,6 +2514,9 @@ public class game_start_control : MonoBehaviour {
 
 
 		game_manager.gamegod_training_battle_mode = 1;
+		game_manager.gamegod_myship_select = myship_select;
+		game_manager.gamegod_enemyship_select = enemyship_select;
+		game_manager.gamegod_startmode = 2;
 
 		OnSaveTotalHoudanStock();
 		OnParameterSave();

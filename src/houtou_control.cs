@@ -354,7 +354,7 @@ public class houtou_control : MonoBehaviour {
 							// A triple salvo needs at least 3 shells. The first shell is already
 							// deducted, so 2 more are taken here. With fewer than 3 shells only a
 							// single shot is fired.
-							if (triple_shot == 1 && front_houtou_houdan_num >= 3) {
+							if (triple_shot == 1 && front_houtou_houdan_num >= 2) {
 								front_houtou_houdan_num -= 2;
 								// Each side gun is jittered by up to ±2.5°·factor on each axis.
 								// The rotation accumulates, so the third gun carries both offsets.
@@ -437,7 +437,7 @@ public class houtou_control : MonoBehaviour {
 						g_canon.transform.localEulerAngles = new Vector3 (-1 * upper_angle_degree, g_canon.transform.localEulerAngles.y, g_canon.transform.localEulerAngles.z);
 						GameObject g_fire_particle = (GameObject)Instantiate (prefab_fire_particle, g_canon.transform.position + new Vector3 (0, 0, 0) + g_canon.transform.forward * 9.2f, g_canon.transform.rotation);
 						Instantiate (prefab_enemy_houdan, g_fire_particle.transform.position, g_fire_particle.transform.rotation);
-						if (triple_shot == 1 && rear_houtou_houdan_num >= 3) {
+						if (triple_shot == 1 && rear_houtou_houdan_num >= 2) {
 							rear_houtou_houdan_num -= 2;
 							g_fire_particle.transform.Rotate (new Vector3 (TRIPLE_GUN_ERROR_ANGLE_MAX * (0.5f - Random.value) * triple_gun_error_factor, TRIPLE_GUN_ERROR_ANGLE_MAX * (0.5f - Random.value) * triple_gun_error_factor, TRIPLE_GUN_ERROR_ANGLE_MAX * (0.5f - Random.value) * triple_gun_error_factor));
 							Instantiate (prefab_fire_particle, g_fire_particle.transform.position + new Vector3 (2.0f * Mathf.Cos (0.0174f * g_canon.transform.rotation.eulerAngles.y), 0, -2.0f * Mathf.Sin (0.0174f * g_canon.transform.rotation.eulerAngles.y)), g_fire_particle.transform.rotation);

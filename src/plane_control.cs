@@ -120,10 +120,9 @@ public class plane_control : MonoBehaviour {
 			if(attack_distance_calc<50){
 				plane_sequence_mode=3;
 				preor_direction_rotation=transform.rotation;
-				// If the ship is already sunk, skip the run and go to mode 6, then straight on to
-				// escape.
+				// If the ship is already sunk, skip the run and go straight to mode 7 to escape.
 				if(g_user_battleship.GetComponent<ship_navigate>().ship_HP<0){//stop attack!
-					plane_sequence_mode=6;
+					plane_sequence_mode=7;
 					// The escape point is built from the forward direction alone, not the plane
 					// position, so it lies about 10000 units out from the world origin at height
 					// 300.

@@ -427,7 +427,7 @@ public partial class ship_navigate : MonoBehaviour {
 				target_x = Random.value * (battle_field_x_max - battle_field_x_min) + battle_field_x_min;
 				target_z = 2 * (0.5f - Random.value) * battle_field_z;
 				target_position = new Vector3 (target_x, 0f, target_z);
-				transform.LookAt (target_position - transform.position);
+				transform.LookAt (target_position);
 				if (game_manager.gamegod_training_battle_mode == 1) {
 					ui_button_training_battle_finish.gameObject.SetActive (true);
 					training_info_initialize ();
@@ -548,7 +548,7 @@ public partial class ship_navigate : MonoBehaviour {
 			target_z = 2 * (0.5f - Random.value) * battle_field_z;
 			g_move_target.transform.position = new Vector3 (target_x, 0f, target_z);
 			target_position = new Vector3 (target_x, 0f, target_z);
-			transform.LookAt (target_position - transform.position);
+			transform.LookAt (target_position);
 
 			level2_anglechange_ena = 0;
 			level2_steering_time = 2.0f;
@@ -651,11 +651,6 @@ public partial class ship_navigate : MonoBehaviour {
 		child_object_number_current = transform.GetChildCount() - child_object_number_start;
 		text_dark_color = Color.blue;
 		text_white_color = Color.white;
-		// Clears the ad boost after both its uses here, so it lasts for one battle only. Any ship
-		// whose Start runs after this sees 0 and gets no boost.
-		if (game_manager.gamegod_ads_privilege2 == 72) {
-			game_manager.gamegod_ads_privilege2 = 0;
-		}
 	
 	}
 

@@ -11,6 +11,11 @@ public partial class ship_navigate : MonoBehaviour
         //---myship_status check
         if (myship_identify == 1)
         {
+            // The ad boost is cleared once every ship's Start has read it, so it lasts for one
+            // battle only.
+            if (game_manager.gamegod_ads_privilege2 == 72) {
+                game_manager.gamegod_ads_privilege2 = 0;
+            }
             // Accumulates frame time; subtracting one second instead of zeroing keeps the leftover
             // fraction, so the one-second work stays on a steady beat even with uneven frames.
             one_second_timer += Time.deltaTime;
@@ -358,7 +363,7 @@ public partial class ship_navigate : MonoBehaviour
             var my_ship_HP = g_my_battleship.GetComponent<ship_navigate>().ship_HP;
             // Once the player's ship is at or below zero HP the computer's fire clock is held at
             // zero.
-            if (my_ship_HP < 0)
+            if (my_ship_HP <= 0)
             {
                 all_fire_control = 0.0f;
             }
@@ -1284,9 +1289,8 @@ public partial class ship_navigate : MonoBehaviour
             // The aim ring shrinks as range grows, from 3.55 at range 100 to 2.6 at 2000.
             var var_scale = 3.6f - my_fire_distance / 2000.0f;
             ui_HUD_circle2.rectTransform.localScale = new Vector3(var_scale, var_scale, var_scale);
-            // The player's map position uses doubled coordinates while the opponent's does not.
-            float map_x = 2.0f * transform.position.x;
-            float map_v = 2.0f * transform.position.z;
+            float map_x = transform.position.x;
+            float map_v = transform.position.z;
 
 
             if (bonus_stage_game < 9)

@@ -134,7 +134,7 @@ public partial class ship_navigate : MonoBehaviour {
 		training_arrow_position[i] = new Vector3 ( -185f, -9f, 0f ) ;
 		training_arrou_eulerangle_z[i] = 195f ;
 		training_explanation_string[i] = "=== 訓練戦闘：説明" + (i+1).ToString() + " === 各砲塔状態表示\n\n３つある各主砲砲塔の状態を表示しています。示されている数字は各砲塔の所有砲弾数です。数字の左側の小さな赤いランプ表示は敵艦に対して砲撃可能な角度にあることを示します。敵攻撃によって砲塔に被害が生じると数字の変わりにFAIL表示が出ます。" ;
-		if ( game_manager.gamegod_systemlanguage == 0 ){ training_explanation_string[i] = "#TRAINING" + (i+1).ToString() + ": MAIN GUN SALVO CONTROL\n\nIt is possible to shoot simultaneous(SALVO) fire of the main guns of the giant battleship. Or you can fire three buns at each turret 1 gun at the same time.If the number of gun shells is limited, I think that it is better to avoid simultaneous (SALVO) fire.";}
+		if ( game_manager.gamegod_systemlanguage == 0 ){ training_explanation_string[i] = "#TRAINING" + (i+1).ToString() + ": MAIN GUN TURRET STATUS\n\nThe status of each of the three main gun turrets is shown. The number shown is the number of shells each turret holds. The small red lamp on the left of the number shows that the turret is at an angle from which it can fire at the enemy ship. When a turret is damaged by an enemy attack, FAIL is shown instead of the number.";}
 		i += 1 ; training_step_last = i ;
 		training_panel_position[i] = new Vector3 ( 0f, -147f, 0f ) ;
 		// Unlike the other parked arrows, this one has z = 0. The large y still keeps it out of

@@ -197,25 +197,26 @@ public partial class ship_navigate : MonoBehaviour {
 		}
 		else if(ads_battle_status == 3){
 			ads_battle_timer++;
-			// The first offer found in status 3 moves to 5. The panel is then moved far off screen
-			// at y = 10000, which hides it without disabling it.
+			// The first offer found in status 3, or still in 2 when its video was not ready,
+			// skipped or failed, moves to 5. The panel is then moved far off screen at y = 10000,
+			// which hides it without disabling it.
 			if (ads_battle_timer >= 35) {
-				if (ads_battle10_status == 3) {
+				if (ads_battle10_status == 3 || ads_battle10_status == 2) {
 					ads_battle10_status = 5;
 					ads_battle_status = 0;
 	
 				}
-				else if(ads_battle11_status == 3){
+				else if(ads_battle11_status == 3 || ads_battle11_status == 2){
 					ads_battle11_status = 5;
 					ads_battle_status = 0;
 
 				}
-				else if(ads_battle12_status == 3){
+				else if(ads_battle12_status == 3 || ads_battle12_status == 2){
 					ads_battle12_status = 5;
 					ads_battle_status = 0;
 					
 				}
-				else if(ads_battle13_status == 3){
+				else if(ads_battle13_status == 3 || ads_battle13_status == 2){
 					ads_battle13_status = 5;
 					ads_battle_status = 0;
 				}

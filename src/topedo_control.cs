@@ -44,7 +44,7 @@ public class topedo_control : MonoBehaviour {
 
 		// A plane that took the trace has already parented it to this torpedo before it spawned,
 		// so the child test shows this torpedo owns it.
-		if(GameObject.Find("enemy_houdan_trace").transform.IsChildOf(transform)){//if it is child of topedo...
+		if(transform.Find("enemy_houdan_trace") != null){//if it is child of topedo...
 			g_enemy_houdan_trace=transform.Find("enemy_houdan_trace").gameObject;
 			enemy_houdan_trace_enable=1;
 		}else{enemy_houdan_trace_enable=0;}

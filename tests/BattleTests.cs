@@ -42,7 +42,22 @@ public class BattleTests : BattleTest {
 		Assert.Equal("30", TextOf("Text_2nd_battery"));
 		Assert.Equal("30", TextOf("Text_3rd_battery"));
 		Assert.Equal(310, PlayerPrefs.GetInt("40"));
+		Run("wait 1");
+		Vector3 me = Find("myyamato").transform.position, enemy = Find("enemyyamato").transform.position;
+		Assert.Equal(me.x / 100f + 334f, Find("rader_my_ship").transform.localPosition.x, 1);
+		Assert.Equal(enemy.z / 100f + 174f, Find("rader_enemy_ship").transform.localPosition.y, 1);
+		Assert.Equal(me.z / 100f + 174f, Find("rader_my_ship").transform.localPosition.y, 1);
 		Assert.Equal(0, Engine.ExceptionCount);
+	}
+
+	[Fact]
+	public void AttackAdBoostsThePlayersShellsForOneBattle() {
+		NewGame(new string[0]);
+		Run("press game_start_control On_AdsVideoPlay2", "wait 6", "press game_start_control OnStartGame", "wait 1");
+		Assert.Equal(1.3f, Ship("myyamato").houdan_energy_factor, 3);
+		Assert.Equal(0.035f, Ship("myyamato").my_canon_error_rate, 3);
+		Assert.Equal(0.05f, Ship("enemyyamato").enemy_fire_system_error_rate_x, 3);
+		Assert.Equal(0, game_manager.gamegod_ads_privilege2);
 	}
 
 	[Fact]
@@ -141,8 +156,23 @@ public class BattleTests : BattleTest {
 		Assert.Equal(1, Ship("myyamato").training_step);
 		Run("wait 1");
 		Assert.False(string.IsNullOrEmpty(TextOf("text_training_explanation")));
+		Run(Enumerable.Repeat("press myyamato OnTrainingNextButton", 15).ToArray());
+		Run("wait 1");
+		Assert.StartsWith("#TRAINING17: MAIN GUN TURRET STATUS", TextOf("text_training_explanation"));
 		Assert.Contains("scene: start v0 r0", Run("press myyamato OnTrainingBattleFinish"));
 		Assert.Equal(400, game_manager.gamegod_total_houdan_stock);
+	}
+
+	[Fact]
+	public void TrainingFliesTheChosenShipAndKeepsTheCareer() {
+		NewGame(new[] { "short" });
+		Run("toggle Toggle_myship_yamato off", "toggle Toggle_myship_iowa on", "wait 1.2", "press game_start_control OnTrainingBattle");
+		Assert.Equal(1, Ship("myyamato").gamegod_myship_select_copy);
+		Run("wait 251");
+		Assert.Equal("end v0 r0", Engine.ActiveScene);
+		Run("press EndPageControl OnBackToStartPage", "wait 1");
+		Assert.Equal(1, game_manager.gamegod_myship_select);
+		Assert.Equal(1, game_manager.gamegod_debug_shorttime);
 	}
 
 	[Fact]
@@ -162,6 +192,21 @@ public class BattleTests : BattleTest {
 		StartBattle("OnStartGame", "short");
 		Run("wait 16", "press myyamato On_ads_battle_nothanks");
 		Assert.Equal(10000f, Find("Image_ads_battle_background").transform.localPosition.y);
+		Assert.Equal(5, Ship("myyamato").ads_battle12_status);
+	}
+
+	[Fact]
+	public void AnAdThatIsNotReadyOrSkippedClosesTheOffer() {
+		StartBattle("OnStartGame", "short");
+		Run("wait 16");
+		UnityEngine.Advertisements.Advertisement.Show("rewardedVideo", null);
+		Run("press myyamato On_ads_battle_accept");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(1, Ship("myyamato").ads_battle12_status);
+		Run("wait 5.5", "press myyamato On_ads_battle_accept", "wait 1", "closead", "wait 7");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(10000f, Find("Image_ads_battle_background").transform.localPosition.y);
+		Assert.Equal(0, Ship("myyamato").ads_battle_status);
 		Assert.Equal(5, Ship("myyamato").ads_battle12_status);
 	}
 }

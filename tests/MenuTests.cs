@@ -51,8 +51,10 @@ public class CareerTests : GameTest {
 	[Fact]
 	public void ContinueLoadsTheSavedCareerAndShowsRecords() {
 		Launch();
-		Run("press game_start_control OnNewGameButtonPush", "type InputField_NAMEINPUT Tanaka", "wait 1.2",
+		Run("press game_start_control OnNewGameButtonPush", "type InputField_NAMEINPUT Tanaka",
+			"toggle Toggle_myship_yamato off", "toggle Toggle_myship_iowa on", "wait 1.2",
 			"press game_start_control OnStartGame");
+		Assert.Equal(0, game_manager.gamegod_enemyship_select);
 		Launch();
 		Run("press game_start_control OnContinueGameStart", "wait 1");
 		Assert.Equal("Tanaka", game_manager.gamegod_myname);
@@ -66,6 +68,8 @@ public class CareerTests : GameTest {
 		Assert.Equal(3f, Find("Panel_data_display").transform.localPosition.y);
 		Run("press game_start_control OnReturnDataDisplay");
 		Assert.Equal(10000f, Find("Panel_data_display").transform.localPosition.y);
+		Run("press game_start_control OnStartGame");
+		Assert.Equal(0, Script<ship_navigate>("myyamato").gamegod_enemyship_select_copy);
 	}
 
 	[Fact]

@@ -24,6 +24,19 @@ public class ResultTests : BattleTest {
 		Assert.Equal("You Win in Decision (only Level1)", EndWith(() => Ship("enemyyamato").ship_HP = 60f));
 		Assert.Equal(1, game_manager.gamegod_win_num);
 		Assert.Equal(0, game_manager.gamegod_kowin_num);
+		Assert.Equal("You Lose in Decision", EndWith(() => {
+			game_manager.gamegod_my_level = game_manager.gamegod_current_stage_level = 1;
+			Ship("enemyyamato").ship_HP = 60f;
+		}));
+		Assert.Equal(0, game_manager.gamegod_win_num);
+		Assert.Equal(1, game_manager.gamegod_lose_num);
+		Assert.Equal(0, game_manager.gamegod_accumlated_my_level);
+	}
+
+	[Fact]
+	public void DamageMissingFromTheShellLogStillCounts() {
+		Assert.Equal("You Lose", EndWith(() => Ship("myyamato").ship_HP = 60f));
+		Assert.Equal(1, game_manager.gamegod_lose_num);
 	}
 
 	[Fact]
