@@ -69,12 +69,12 @@ public partial class ship_navigate : MonoBehaviour {
 			}
 
 			//remaining_game_time
-			GameObject g4 = GameObject.Find ("Main Camera");
+			GameObject g_main_camera = GameObject.Find ("Main Camera");
 
 			// Offer 12 (extra time) fires once fewer than 60 seconds remain on the GameMaster
 			// clock.
 			if(
-				g4.transform.Find ("GameMaster").GetComponent<GameMaster>().remaining_game_time < 60
+				g_main_camera.transform.Find ("GameMaster").GetComponent<GameMaster>().remaining_game_time < 60
 			   && 
 				ads_battle12_status == 0
 			)

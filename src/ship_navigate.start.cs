@@ -269,10 +269,10 @@ public partial class ship_navigate : MonoBehaviour {
 		// The sound slots are read by index, so the order of the AudioSource components on the
 		// object matters. The player's ship needs at least 14 sources, or 15 on a bonus stage. The
 		// opponent uses only slots 0 to 3.
-		AudioSource[] AS = GetComponents<AudioSource>();
-		sound_my_fire = AS[0];
-		sound_enemy_fire = AS[1];
-		sound_enemy_chakudan = AS[2];
+		AudioSource[] audio_sources = GetComponents<AudioSource>();
+		sound_my_fire = audio_sources[0];
+		sound_enemy_fire = audio_sources[1];
+		sound_enemy_chakudan = audio_sources[2];
 
 	
 
@@ -294,20 +294,20 @@ public partial class ship_navigate : MonoBehaviour {
 				ui_button_training_battle_finish = GameObject.Find ("button_training_battle_finish").GetComponent<Button> ();
 				ui_button_training_battle_finish.gameObject.SetActive (false);
 			}
-			sound_houdan_loading = AS[3];
-			sound_starboard = AS[4];
-			sound_port = AS[5];
-			sound_steady = AS[6];
-			sound_full_speed = AS[7];
-			sound_half_speed = AS[8];
-			sound_stop = AS[9];
-			sound_gong_fight = AS[10];
-			sound_gong_you_win = AS[11];
-			sound_gong_you_lose = AS[12];
-			sound_gong_timeout = AS[13];
+			sound_houdan_loading = audio_sources[3];
+			sound_starboard = audio_sources[4];
+			sound_port = audio_sources[5];
+			sound_steady = audio_sources[6];
+			sound_full_speed = audio_sources[7];
+			sound_half_speed = audio_sources[8];
+			sound_stop = audio_sources[9];
+			sound_gong_fight = audio_sources[10];
+			sound_gong_you_win = audio_sources[11];
+			sound_gong_you_lose = audio_sources[12];
+			sound_gong_timeout = audio_sources[13];
 			// The explosion sound exists only on bonus stages, so slot 14 is required only there.
 			if (game_manager.gamegod_bonus_stage > 9) {
-				sound_big_explosion = AS [14];
+				sound_big_explosion = audio_sources [14];
 			}
 
 			g_enemy_battleship = GameObject.Find ("enemyyamato");
@@ -485,7 +485,7 @@ public partial class ship_navigate : MonoBehaviour {
 			bonus_calc_enable = 1;
 		} else {
 
-			sound_gong_you_win = AS[3];
+			sound_gong_you_win = audio_sources[3];
 
 			g_my_battleship = GameObject.Find ("myyamato");
 			ui_text_enemyship_status.text = "Ready";

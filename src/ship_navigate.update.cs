@@ -119,7 +119,7 @@ public partial class ship_navigate : MonoBehaviour
             HP_damage = 0.0f;
         }
 
-        float c;
+        float enemy_bearing_offset;
         // Entered on any HP drop since the last frame or on a pending gun failure request;
         // ship_prior_HP is brought up to ship_HP further down, so each loss is handled once.
         if (ship_HP < ship_prior_HP || gun1_fail_request == 1 || gun2_fail_request == 1 || gun3_fail_request == 1)
@@ -136,16 +136,16 @@ public partial class ship_navigate : MonoBehaviour
             hit_fluctuating_time = 2.0f;
             if (myship_identify == 1)
             {
-                // c is the bearing to the opponent minus our own heading, both in 0..360, so it
-                // ranges over -360..360 and its sign alone picks the side the hit kick leans
-                // toward; it is not wrapped to -180..180.
-                c = Quaternion.LookRotation(g_enemy_battleship.transform.position - transform.position).eulerAngles.y - transform.eulerAngles.y;
+                // enemy_bearing_offset is the bearing to the opponent minus our own heading, both
+                // in 0..360, so it ranges over -360..360 and its sign alone picks the side the hit
+                // kick leans toward; it is not wrapped to -180..180.
+                enemy_bearing_offset = Quaternion.LookRotation(g_enemy_battleship.transform.position - transform.position).eulerAngles.y - transform.eulerAngles.y;
             }
             else
             {
-                c = Quaternion.LookRotation(g_my_battleship.transform.position - transform.position).eulerAngles.y - transform.eulerAngles.y;
+                enemy_bearing_offset = Quaternion.LookRotation(g_my_battleship.transform.position - transform.position).eulerAngles.y - transform.eulerAngles.y;
             }
-            if (c > 0.0f)
+            if (enemy_bearing_offset > 0.0f)
             {
                 HP_damage += 0.1f * (ship_prior_HP - ship_HP);
                 if (HP_damage > 10.0f) HP_damage = 10.0f;
@@ -352,7 +352,7 @@ public partial class ship_navigate : MonoBehaviour
         }
 
 
-        float e, f, g, h, i, j;
+        float bearing_rate, stick_bearing, range_rate, stick_range, fire_angle_radian, fire_length_display;
         if (myship_identify == 0)
         {
             // The computer's fire clock only runs outside training, so in training it never fires
@@ -496,54 +496,54 @@ public partial class ship_navigate : MonoBehaviour
         }
         else
         {
-            e = 0.0f;
-            f = 0.0f;
+            bearing_rate = 0.0f;
+            stick_bearing = 0.0f;
             // Left stick sideways trains the gun; a dead zone of ±0.3 gives zero, and beyond it
             // the rate rises linearly to 1.05 at full deflection. Example: 0.8 gives 1.5*(0.5) =
             // 0.75.
-            f = CrossPlatformInputManager.GetAxisRaw("Horizontal");
-            ui_text_joystick_raw.text = f.ToString("F2");
-            if (f > 0.3f)
+            stick_bearing = CrossPlatformInputManager.GetAxisRaw("Horizontal");
+            ui_text_joystick_raw.text = stick_bearing.ToString("F2");
+            if (stick_bearing > 0.3f)
             {
                 right_canon = 1;
                 left_canon = 0;
-                e = 1.5f * (f - 0.3f);
+                bearing_rate = 1.5f * (stick_bearing - 0.3f);
             }
-            else if (f < -0.3f)
+            else if (stick_bearing < -0.3f)
             {
                 left_canon = 1;
                 right_canon = 0;
-                e = 1.5f * (f + 0.3f);
+                bearing_rate = 1.5f * (stick_bearing + 0.3f);
             }
             else
             {
                 right_canon = 0;
                 left_canon = 0;
-                e = 0.0f;
+                bearing_rate = 0.0f;
             }
 
-            g = 0.0f;
-            h = 0.0f;
+            range_rate = 0.0f;
+            stick_range = 0.0f;
             // Left stick up and down changes gun range, with the same ±0.3 dead zone and scaling
             // as the bearing.
-            h = CrossPlatformInputManager.GetAxisRaw("Vertical");
-            if (h > 0.3f)
+            stick_range = CrossPlatformInputManager.GetAxisRaw("Vertical");
+            if (stick_range > 0.3f)
             {
                 up_canon = 1;
                 down_canon = 0;
-                g = 1.5f * (h - 0.3f);
+                range_rate = 1.5f * (stick_range - 0.3f);
             }
-            else if (h < -0.3f)
+            else if (stick_range < -0.3f)
             {
                 down_canon = 1;
                 up_canon = 0;
-                g = 1.5f * (h + 0.3f);
+                range_rate = 1.5f * (stick_range + 0.3f);
             }
             else
             {
                 up_canon = 0;
                 down_canon = 0;
-                g = 0.0f;
+                range_rate = 0.0f;
             }
 
             // myship_houtou_status is a bit mask with one bit per gun (1, 2, 4); each bit lights
@@ -645,8 +645,8 @@ public partial class ship_navigate : MonoBehaviour
 
             // Bearing grows 6 degrees per second at the stick rate and is not wrapped, so it can
             // run past 360.
-            my_fire_angle += Time.deltaTime * 6.0f * e;
-            my_fire_distance += Time.deltaTime * 100.0f * g;
+            my_fire_angle += Time.deltaTime * 6.0f * bearing_rate;
+            my_fire_distance += Time.deltaTime * 100.0f * range_rate;
             // Gun range stays between 100 and 2002 times the speed factor.
             if (my_fire_distance > 2002.0f * houdan_initial_speed_factor)
             {
@@ -656,10 +656,10 @@ public partial class ship_navigate : MonoBehaviour
             {
                 my_fire_distance = 100.0f;
             }
-            i = my_fire_angle * 3.1415f / 180.0f;
+            fire_angle_radian = my_fire_angle * 3.1415f / 180.0f;
             // The target marker sits on the water at the chosen bearing and range from the ship,
             // using sin for x and cos for z so 0 degrees points along +z.
-            g_fire_target.transform.position = new Vector3(my_fire_distance * Mathf.Sin(i), 0, my_fire_distance * Mathf.Cos(i)) + transform.position;
+            g_fire_target.transform.position = new Vector3(my_fire_distance * Mathf.Sin(fire_angle_radian), 0, my_fire_distance * Mathf.Cos(fire_angle_radian)) + transform.position;
             fire_target_x = g_fire_target.transform.position.x;
             fire_target_z = g_fire_target.transform.position.z;
 
@@ -667,13 +667,13 @@ public partial class ship_navigate : MonoBehaviour
             // The range needle climbs 117 pixels over 2000 units of range.
             ui_range_reading.rectTransform.localPosition = new Vector2(-306.0f, -155.0f + my_fire_distance * 117.0f / 2000.0f);
             // Ranges on screen are shown doubled, so internal 2000 reads as 4000.
-            j = 2.0f * my_fire_distance;
+            fire_length_display = 2.0f * my_fire_distance;
 
             // At or beyond 4001 times the speed factor the display reads Range Over and the range
             // is pulled back to its maximum.
-            if (j < 4001.0f * houdan_initial_speed_factor)
+            if (fire_length_display < 4001.0f * houdan_initial_speed_factor)
             {
-                ui_text_firelength.text = j.ToString("F0");
+                ui_text_firelength.text = fire_length_display.ToString("F0");
                 fire_range_over = 0;
                 ui_text_firelength.color = Color.yellow;
             }
@@ -701,7 +701,7 @@ public partial class ship_navigate : MonoBehaviour
 
         }
 
-        float k, l, m;
+        float stick_rudder, stick_speed, speed_band_scale;
 
         // The computer steers only in stages below 3; bonus stages above 9 pin it in place.
         if (bonus_stage_game < 3)
@@ -1116,12 +1116,12 @@ public partial class ship_navigate : MonoBehaviour
         // Player steering works only while the ship is afloat.
         if (myship_identify == 1 && ship_HP > 0.0f)
         {
-            k = CrossPlatformInputManager.GetAxisRaw("Horizontal2");
-            l = CrossPlatformInputManager.GetAxisRaw("Vertical2");
+            stick_rudder = CrossPlatformInputManager.GetAxisRaw("Horizontal2");
+            stick_speed = CrossPlatformInputManager.GetAxisRaw("Vertical2");
 
             // The right stick moves the rudder, not the heading directly; it builds at 0.2 per
             // second and stays within ±1.
-            myship_steering_angle += 0.2f * k * myship_steering_factor * Time.deltaTime;
+            myship_steering_angle += 0.2f * stick_rudder * myship_steering_factor * Time.deltaTime;
             if (myship_steering_angle > 1.0f) myship_steering_angle = 1.0f;
             if (myship_steering_angle < -1.0f) myship_steering_angle = -1.0f;
             // Outside the battle area the rudder is forced hard over until the ship comes back in.
@@ -1145,7 +1145,7 @@ public partial class ship_navigate : MonoBehaviour
 
             // Speed is integrated from the stick and held between 0 and full speed times the screw
             // factor.
-            myship_forward_speed += l * Time.deltaTime;
+            myship_forward_speed += stick_speed * Time.deltaTime;
             if (myship_forward_speed < 0.0f) myship_forward_speed = 0.0f;
             if (myship_forward_speed > move_speed_max * ship_screw_factor) myship_forward_speed = move_speed_max * ship_screw_factor;
             transform.Rotate(new Vector3(0, 3.0f * myship_steering_angle * Time.deltaTime, 0));
@@ -1160,14 +1160,14 @@ public partial class ship_navigate : MonoBehaviour
             ui_steering_reading.rectTransform.localPosition = new Vector3(329.0f + myship_steering_angle * 60.0f, -152.0f, 0);
             ui_drive_bar.rectTransform.localScale = new Vector3(0.08f, 0.01f + myship_forward_speed * 0.117f, 1.0f);
             // Speed lamp thresholds scale by 0.8 for ship choice 0.
-            m = 1.0f;
+            speed_band_scale = 1.0f;
             if (gamegod_myship_select_copy == 0)
             {
-                m = 0.8f;
+                speed_band_scale = 0.8f;
             }
 
 
-            if (myship_forward_speed > 9.5f * m)
+            if (myship_forward_speed > 9.5f * speed_band_scale)
             {
                 // Lamps and sound change only when the speed band changes, so the call-out plays
                 // once per change.
@@ -1181,7 +1181,7 @@ public partial class ship_navigate : MonoBehaviour
                     pre_ship_speed_position = ship_speed_position;
                 }
             }
-            else if (myship_forward_speed > 4.9f * m)
+            else if (myship_forward_speed > 4.9f * speed_band_scale)
             {
                 ship_speed_position = 2;
                 if (pre_ship_speed_position != ship_speed_position)
@@ -1193,7 +1193,7 @@ public partial class ship_navigate : MonoBehaviour
                     pre_ship_speed_position = ship_speed_position;
                 }
             }
-            else if (myship_forward_speed > 0.5f * m)
+            else if (myship_forward_speed > 0.5f * speed_band_scale)
             {
                 ship_speed_position = 1;
                 if (pre_ship_speed_position != ship_speed_position)
@@ -1287,19 +1287,19 @@ public partial class ship_navigate : MonoBehaviour
             ui_HUD_circle2.rectTransform.localRotation = Quaternion.Euler(0.0f, 0.0f, my_fire_angle);
 
             // The aim ring shrinks as range grows, from 3.55 at range 100 to 2.6 at 2000.
-            var var_scale = 3.6f - my_fire_distance / 2000.0f;
-            ui_HUD_circle2.rectTransform.localScale = new Vector3(var_scale, var_scale, var_scale);
+            var aim_ring_scale = 3.6f - my_fire_distance / 2000.0f;
+            ui_HUD_circle2.rectTransform.localScale = new Vector3(aim_ring_scale, aim_ring_scale, aim_ring_scale);
             float map_x = transform.position.x;
-            float map_v = transform.position.z;
+            float map_z = transform.position.z;
 
 
             if (bonus_stage_game < 9)
             {
-                ui_map_myship.rectTransform.localPosition = new Vector2((float)(map_x / rader_screen_gain + rader_screen_zero_x), (float)(map_v / rader_screen_gain + rader_screen_zero_y));
+                ui_map_myship.rectTransform.localPosition = new Vector2(map_x / rader_screen_gain + rader_screen_zero_x, map_z / rader_screen_gain + rader_screen_zero_y);
                 ui_map_myship.rectTransform.localRotation = Quaternion.Euler(0.0f, 0.0f, -transform.eulerAngles.y);
                 map_x = g_enemy_battleship.transform.position.x;
-                map_v = g_enemy_battleship.transform.position.z;
-                ui_map_enemyship.rectTransform.localPosition = new Vector2((float)(map_x / rader_screen_gain + rader_screen_zero_x), (float)(map_v / rader_screen_gain + rader_screen_zero_y));
+                map_z = g_enemy_battleship.transform.position.z;
+                ui_map_enemyship.rectTransform.localPosition = new Vector2(map_x / rader_screen_gain + rader_screen_zero_x, map_z / rader_screen_gain + rader_screen_zero_y);
                 ui_map_enemyship.rectTransform.localRotation = Quaternion.Euler(0.0f, 0.0f, -g_enemy_battleship.transform.eulerAngles.y);
             }
             else
@@ -1309,7 +1309,7 @@ public partial class ship_navigate : MonoBehaviour
             }
         }
 
-        float n, o;
+        float x_check;
         // A new waypoint is chosen on reaching within 100 units of the current one, or on the
         // player's t key.
         if (Vector3.Distance(transform.position, target_position) < 100.0f || (target_change_trigger == 1 && myship_identify == 1))
@@ -1482,7 +1482,7 @@ public partial class ship_navigate : MonoBehaviour
             zero_carriers_hp_timer = 0.0f;
         }
 
-        float o3;
+        float z_check;
         if (ship_HP <= 0.0f)
         {
             // A sunk ship tilts toward straight up and sinks 0.1 units per second; the tilt uses
@@ -1556,10 +1556,10 @@ public partial class ship_navigate : MonoBehaviour
             if (bonus_stage_game > 9 && bonus_stage_game < 15)
             {
                 bonus_stage_game_collision = 0;
-                o = (transform.position + transform.forward * 60.0f).x;
-                o3 = (transform.position + transform.forward * 60.0f).z;
-                float height2 = Terrain.activeTerrain.terrainData.GetInterpolatedHeight((o + 2117.0f) / Terrain.activeTerrain.terrainData.size.x, (o3 + 1455.0f) / Terrain.activeTerrain.terrainData.size.z) - 50.0f;
-                if (height2 > 1.0f)
+                x_check = (transform.position + transform.forward * 60.0f).x;
+                z_check = (transform.position + transform.forward * 60.0f).z;
+                float terrain_height = Terrain.activeTerrain.terrainData.GetInterpolatedHeight((x_check + 2117.0f) / Terrain.activeTerrain.terrainData.size.x, (z_check + 1455.0f) / Terrain.activeTerrain.terrainData.size.z) - 50.0f;
+                if (terrain_height > 1.0f)
                 {
                     bonus_stage_game_collision = 1;
                 }
@@ -2007,7 +2007,7 @@ public partial class ship_navigate : MonoBehaviour
                     game_manager.gamegod_bonus2_nextgame_stage = 1;
                 }
             }
-            string m1;
+            string damage_text;
             var bonus_total_win_number = game_manager.gamegod_bonus_level1_number + game_manager.gamegod_bonus_level2_number + game_manager.gamegod_bonus_level3_number;
             var bonus_total_battle_number = game_manager.gamegod_bonus_level1_win_number + game_manager.gamegod_bonus_level2_win_number + game_manager.gamegod_bonus_level3_win_number;
             var bonus_total_win_number2 = game_manager.gamegod_bonus2_level1_number + game_manager.gamegod_bonus2_level2_number + game_manager.gamegod_bonus2_level3_number;
@@ -2017,29 +2017,29 @@ public partial class ship_navigate : MonoBehaviour
                 if (ship_HP <= 0.0f)
                 {
                     ship_HP = 0.0f;
-                    m1 = "  : Your Battleship was sunk";
+                    damage_text = "  : Your Battleship was sunk";
                 }
                 else if (ship_HP <= 30f)
                 {
-                    m1 = "  : Your Battleship has serious damage";
+                    damage_text = "  : Your Battleship has serious damage";
                 }
                 else if (ship_HP <= 70f)
                 {
-                    m1 = "  : Your Battleship has half damage";
+                    damage_text = "  : Your Battleship has half damage";
                 }
                 else
                 {
-                    m1 = "  : Your Battleship has slight damage";
+                    damage_text = "  : Your Battleship has slight damage";
                 }
 
                 if (game_manager.gamegod_bonus_stage > 9 && game_manager.gamegod_bonus_stage < 15)
                 {
-                    ui_text_bonus_result_detail.text = battle_result_text + m1 + "\n\n   YOUR BATTLESHIP HIT POINT = " + ship_HP.ToString("F0") + "\n   ENEMY CARRIER : SUNK = " + bonus_win_perfect_number.ToString() + "  : BIG DAMAGE = " + bonus_win_good_number.ToString() + "  : NO DAMAGE = " + bonus_win_none_number.ToString() + "\n   YOUR BONUS SHELLS FROM THIS BATTLE =  " + game_manager.gamegod_this_battle_bonus_houdan.ToString();
+                    ui_text_bonus_result_detail.text = battle_result_text + damage_text + "\n\n   YOUR BATTLESHIP HIT POINT = " + ship_HP.ToString("F0") + "\n   ENEMY CARRIER : SUNK = " + bonus_win_perfect_number.ToString() + "  : BIG DAMAGE = " + bonus_win_good_number.ToString() + "  : NO DAMAGE = " + bonus_win_none_number.ToString() + "\n   YOUR BONUS SHELLS FROM THIS BATTLE =  " + game_manager.gamegod_this_battle_bonus_houdan.ToString();
                     ui_text_bonus_result_history.text = "HISTORY of Bonus Stage Battle: " + "\n\n   TOTAL  BATTLE NUMBER = " + bonus_total_win_number.ToString() + "  , TOTAL  BATTLE WIN NUMBER = " + bonus_total_battle_number.ToString() + "\n\n   LEVEL1 BATTLE NUMBER = " + game_manager.gamegod_bonus_level1_number.ToString() + "  , LEVEL1 BATTLE WIN NUMBER = " + game_manager.gamegod_bonus_level1_win_number.ToString() + "\n   LEVEL2 BATTLE NUMBER = " + game_manager.gamegod_bonus_level2_number.ToString() + "  , LEVEL2 BATTLE WIN NUMBER = " + game_manager.gamegod_bonus_level2_win_number.ToString() + "\n   LEVEL3 BATTLE NUMBER = " + game_manager.gamegod_bonus_level3_number.ToString() + "  , LEVEL3 BATTLE WIN NUMBER = " + game_manager.gamegod_bonus_level3_win_number.ToString();
                 }
                 else if (game_manager.gamegod_bonus_stage > 25)
                 {
-                    ui_text_bonus_result_detail.text = battle_result_text + m1 + "\n\n   YOUR BATTLESHIP HIT POINT = " + ship_HP.ToString("F0") + "\n   ENEMY CARRIER : SUNK = " + bonus_win_perfect_number.ToString() + "  : BIG DAMAGE = " + bonus_win_good_number.ToString() + "  : NO DAMAGE = " + bonus_win_none_number.ToString() + "\n   YOUR BONUS SHELLS FROM THIS BATTLE =  " + game_manager.gamegod_this_battle_bonus_houdan.ToString();
+                    ui_text_bonus_result_detail.text = battle_result_text + damage_text + "\n\n   YOUR BATTLESHIP HIT POINT = " + ship_HP.ToString("F0") + "\n   ENEMY CARRIER : SUNK = " + bonus_win_perfect_number.ToString() + "  : BIG DAMAGE = " + bonus_win_good_number.ToString() + "  : NO DAMAGE = " + bonus_win_none_number.ToString() + "\n   YOUR BONUS SHELLS FROM THIS BATTLE =  " + game_manager.gamegod_this_battle_bonus_houdan.ToString();
                     ui_text_bonus_result_history.text = "HISTORY of Bonus Stage Battle: " + "\n\n   TOTAL  BATTLE2 NUMBER = " + bonus_total_win_number2.ToString() + "  , TOTAL  BATTLE WIN NUMBER = " + bonus_total_battle_number2.ToString() + "\n\n   LEVEL1 BATTLE2 NUMBER = " + game_manager.gamegod_bonus2_level1_number.ToString() + "  , LEVEL1 BATTLE2 WIN NUMBER = " + game_manager.gamegod_bonus2_level1_win_number.ToString() + "\n   LEVEL2 BATTLE2 NUMBER = " + game_manager.gamegod_bonus2_level2_number.ToString() + "  , LEVEL2 BATTLE2 WIN NUMBER = " + game_manager.gamegod_bonus2_level2_win_number.ToString() + "\n   LEVEL3 BATTLE2 NUMBER = " + game_manager.gamegod_bonus2_level3_number.ToString() + "  , LEVEL3 BATTLE2 WIN NUMBER = " + game_manager.gamegod_bonus2_level3_win_number.ToString();
                 }
             }
@@ -2048,30 +2048,30 @@ public partial class ship_navigate : MonoBehaviour
                 if (ship_HP <= 0.0f)
                 {
                     ship_HP = 0.0f;
-                    m1 = "  : あなたの戦艦は撃沈されました。";
+                    damage_text = "  : あなたの戦艦は撃沈されました。";
                 }
                 else if (ship_HP <= 30f)
                 {
-                    m1 = "  : あなたの戦艦の被害は大破です。";
+                    damage_text = "  : あなたの戦艦の被害は大破です。";
                 }
                 else if (ship_HP <= 70f)
                 {
-                    m1 = "  : あなたの戦艦の被害は中破です。";
+                    damage_text = "  : あなたの戦艦の被害は中破です。";
                 }
                 else
                 {
-                    m1 = "  : あなたの戦艦の被害は軽微です。";
+                    damage_text = "  : あなたの戦艦の被害は軽微です。";
                 }
                 GameObject.Find("Button_goto_main_menu").transform.Find("Text").gameObject.GetComponent<Text>().text = "次へ";
                 ui_text_bonus_result_title.text = "特別作戦結果";
                 if (game_manager.gamegod_bonus_stage > 9 && game_manager.gamegod_bonus_stage < 15)
                 {
-                    ui_text_bonus_result_detail.text = battle_result_text + "\n\n   あなたの戦艦HP = " + ship_HP.ToString("F0") + m1 + "\n   敵空母部隊状況 : 撃沈 = " + bonus_win_perfect_number.ToString() + "  : 大破 = " + bonus_win_good_number.ToString() + "  : 被害無し = " + bonus_win_none_number.ToString() + "\n   獲得ボーナス砲弾数： " + game_manager.gamegod_this_battle_bonus_houdan.ToString();
+                    ui_text_bonus_result_detail.text = battle_result_text + "\n\n   あなたの戦艦HP = " + ship_HP.ToString("F0") + damage_text + "\n   敵空母部隊状況 : 撃沈 = " + bonus_win_perfect_number.ToString() + "  : 大破 = " + bonus_win_good_number.ToString() + "  : 被害無し = " + bonus_win_none_number.ToString() + "\n   獲得ボーナス砲弾数： " + game_manager.gamegod_this_battle_bonus_houdan.ToString();
                     ui_text_bonus_result_history.text = "特別作戦作戦履歴: " + "\n\n   特別作戦参加数合計 = " + bonus_total_win_number.ToString() + "  , 特別作戦勝利数= " + bonus_total_battle_number.ToString() + "\n\n   レベル１作戦参加数 = " + game_manager.gamegod_bonus_level1_number.ToString() + "  , レベル１作戦勝利数 = " + game_manager.gamegod_bonus_level1_win_number.ToString() + "\n   レベル２作戦参加数 = " + game_manager.gamegod_bonus_level2_number.ToString() + "  , レベル２作戦勝利数 = " + game_manager.gamegod_bonus_level2_win_number.ToString() + "\n   レベル３作戦参加数 = " + game_manager.gamegod_bonus_level3_number.ToString() + "  , レベル３作戦勝利数 = " + game_manager.gamegod_bonus_level3_win_number.ToString();
                 }
                 else if (game_manager.gamegod_bonus_stage > 25)
                 {
-                    ui_text_bonus_result_detail.text = battle_result_text + "\n\n   あなたの戦艦HP = " + ship_HP.ToString("F0") + m1 + "\n   敵空母部隊状況 : 撃沈 = " + bonus_win_perfect_number.ToString() + "  : 大破 = " + bonus_win_good_number.ToString() + "  : 被害無し = " + bonus_win_none_number.ToString() + "\n   獲得ボーナス砲弾数： " + game_manager.gamegod_this_battle_bonus_houdan.ToString();
+                    ui_text_bonus_result_detail.text = battle_result_text + "\n\n   あなたの戦艦HP = " + ship_HP.ToString("F0") + damage_text + "\n   敵空母部隊状況 : 撃沈 = " + bonus_win_perfect_number.ToString() + "  : 大破 = " + bonus_win_good_number.ToString() + "  : 被害無し = " + bonus_win_none_number.ToString() + "\n   獲得ボーナス砲弾数： " + game_manager.gamegod_this_battle_bonus_houdan.ToString();
                     ui_text_bonus_result_history.text = "特別作戦作戦履歴: " + "\n\n   特別作戦参加数合計 = " + bonus_total_win_number2.ToString() + "  , 特別作戦勝利数= " + bonus_total_battle_number2.ToString() + "\n\n   レベル１作戦参加数 = " + game_manager.gamegod_bonus2_level1_number.ToString() + "  , レベル１作戦勝利数 = " + game_manager.gamegod_bonus2_level1_win_number.ToString() + "\n   レベル２作戦参加数 = " + game_manager.gamegod_bonus2_level2_number.ToString() + "  , レベル２作戦勝利数 = " + game_manager.gamegod_bonus2_level2_win_number.ToString() + "\n   レベル３作戦参加数 = " + game_manager.gamegod_bonus2_level3_number.ToString() + "  , レベル３作戦勝利数 = " + game_manager.gamegod_bonus2_level3_win_number.ToString();
                 }
             }
@@ -2079,51 +2079,36 @@ public partial class ship_navigate : MonoBehaviour
 
         if (myship_identify == 1)
         {
-            float o4;
-            Quaternion o9, enemy_quat, mytoenemy_quat;
-
-            Vector3 r;
-            float o5, v, x, w, y;
-            Quaternion o11;
-            Vector3 z;
-            Quaternion o12;
-            Vector3 ab;
+            float target_error_range;
+            float enemy_ship_angle, error_x, disp_x, error_z, disp_y;
 
             if (bonus_stage_game < 9)
             {
 
-                o4 = Vector3.Distance(g_enemy_battleship.transform.position, g_fire_target.transform.position);
-                enemy_quat = Quaternion.LookRotation(g_enemy_battleship.transform.position - g_fire_target.transform.position);
-                mytoenemy_quat = Quaternion.LookRotation(g_fire_target.transform.position - transform.position);
-                o9 = g_enemy_battleship.transform.rotation;
-                r = o9.eulerAngles;
-                o5 = r.y;
+                target_error_range = Vector3.Distance(g_enemy_battleship.transform.position, g_fire_target.transform.position);
+                enemy_ship_angle = g_enemy_battleship.transform.rotation.eulerAngles.y;
 
-                o11 = Quaternion.LookRotation(g_fire_target.transform.position - transform.position);
-                z = o11.eulerAngles;
-                sprite_yamato_angle = z.y;
+                sprite_yamato_angle = Quaternion.LookRotation(g_fire_target.transform.position - transform.position).eulerAngles.y;
 
-                o12 = Quaternion.LookRotation(g_enemy_battleship.transform.position - g_fire_target.transform.position);
-                ab = o12.eulerAngles;
-                target_to_enemy_angle = ab.y;
+                target_to_enemy_angle = Quaternion.LookRotation(g_enemy_battleship.transform.position - g_fire_target.transform.position).eulerAngles.y;
 
                 // Projects the opponent's position from the target marker into the gun's frame for
                 // the aiming scope, scaled 0.2.
-                v = o4 * Mathf.Sin((target_to_enemy_angle - sprite_yamato_angle) * 3.1415f / 180.0f);
-                w = o4 * Mathf.Cos((target_to_enemy_angle - sprite_yamato_angle) * 3.1415f / 180.0f);
+                error_x = target_error_range * Mathf.Sin((target_to_enemy_angle - sprite_yamato_angle) * 3.1415f / 180.0f);
+                error_z = target_error_range * Mathf.Cos((target_to_enemy_angle - sprite_yamato_angle) * 3.1415f / 180.0f);
 
-                x = v * 0.2f - 326;
-                y = w * 0.2f + 143.0f;
+                disp_x = error_x * 0.2f - 326;
+                disp_y = error_z * 0.2f + 143.0f;
 
 
                 // Inside the scope window the opponent image is drawn; outside it an arrow points
                 // toward it from the centre.
-                if (x < -286 && x > -366 && y < 187.5f && y > 99.5f)
+                if (disp_x < -286 && disp_x > -366 && disp_y < 187.5f && disp_y > 99.5f)
                 {
                     ui_enemy_yamato_image.enabled = true;
                     ui_enemy_arrow.enabled = false;
-                    ui_enemy_yamato_image.rectTransform.localPosition = new Vector3(x, y, 0.0f);
-                    ui_enemy_yamato_image.rectTransform.localRotation = Quaternion.Euler(0.0f, 0.0f, -o5 + sprite_yamato_angle);
+                    ui_enemy_yamato_image.rectTransform.localPosition = new Vector3(disp_x, disp_y, 0.0f);
+                    ui_enemy_yamato_image.rectTransform.localRotation = Quaternion.Euler(0.0f, 0.0f, -enemy_ship_angle + sprite_yamato_angle);
                 }
                 else
                 {
@@ -2236,16 +2221,16 @@ public partial class ship_navigate : MonoBehaviour
             }
             if (bonus_stage_game < 9)
             {
-                float o8 = ship_HP;
+                float slider_ship_HP = ship_HP;
                 if (ship_HP < 0.0f)
                 {
-                    o8 = 0.0f;
+                    slider_ship_HP = 0.0f;
                 }
                 if (ship_HP > 100.0f)
                 {
-                    o8 = 100.0f;
+                    slider_ship_HP = 100.0f;
                 }
-                ui_slider_enemy.value = o8 / 100.0f;
+                ui_slider_enemy.value = slider_ship_HP / 100.0f;
             }
         }
         if (bonus_stage_game < 9)
@@ -2256,8 +2241,8 @@ public partial class ship_navigate : MonoBehaviour
                 // centre line counts as a hit, once only.
                 if (Vector3.Distance(g_enemy_battleship.transform.position, transform.position) < 110)
                 {
-                    var o2 = g_enemy_battleship.transform.InverseTransformPoint(transform.position + transform.forward * 70.0f);
-                    if (o2.x < 8.0f && o2.x > -8.0f && collision_send_ena == 1)
+                    var ship_relative_position = g_enemy_battleship.transform.InverseTransformPoint(transform.position + transform.forward * 70.0f);
+                    if (ship_relative_position.x < 8.0f && ship_relative_position.x > -8.0f && collision_send_ena == 1)
                     {
                         sound_big_explosion.PlayOneShot(sound_big_explosion.clip);
                         ship_screw_factor = 0.1f;
@@ -2278,8 +2263,8 @@ public partial class ship_navigate : MonoBehaviour
             {
                 if (Vector3.Distance(g_my_battleship.transform.position, transform.position) < 80)
                 {
-                    var o1 = g_my_battleship.transform.InverseTransformPoint(transform.position + transform.forward * 70.0f);
-                    if (o1.x < 10.0f && o1.x > -10.0f && collision_send_ena == 1)
+                    var ship_relative_position = g_my_battleship.transform.InverseTransformPoint(transform.position + transform.forward * 70.0f);
+                    if (ship_relative_position.x < 10.0f && ship_relative_position.x > -10.0f && collision_send_ena == 1)
                     {
                         sound_big_explosion.PlayOneShot(sound_big_explosion.clip);
                         ship_screw_factor = 0.1f;
