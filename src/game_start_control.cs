@@ -341,20 +341,20 @@ public class game_start_control : MonoBehaviour {
 		if(game_manager.gamegod_systemlanguage == 1)
 		{
 			//ここに日本語表示のための記述を設置
-			Text text_1 = ui_button_newgame.transform.Find("Text").GetComponent<Text>();
-			text_1.text = "新規スタート";	
-			Text text_2 = ui_button_continue.transform.Find("Text").GetComponent<Text>();
-			text_2.text = "継続スタート";	
-			Text text_3 = ui_button_manual.transform.Find("Text").GetComponent<Text>();
-			text_3.text = "操艦説明";	
-			Text text_4 = ui_button_alarm_ok.transform.Find("Text").GetComponent<Text>();
-			text_4.text = "新規スタート";	
-			Text text_5 = ui_button_alarm_back.transform.Find("Text").GetComponent<Text>();
-			text_5.text = "キャンセル";	
-			Text text_6 = ui_button_explanation_back.transform.Find("Text").GetComponent<Text>();
-			text_6.text = "戻る";	
-			Text text_7 = ui_button_explanation.transform.Find("Text").GetComponent<Text>();
-			text_7.text = "アプリ\n説明";
+			Text text_newgame = ui_button_newgame.transform.Find("Text").GetComponent<Text>();
+			text_newgame.text = "新規スタート";	
+			Text text_continue = ui_button_continue.transform.Find("Text").GetComponent<Text>();
+			text_continue.text = "継続スタート";	
+			Text text_manual = ui_button_manual.transform.Find("Text").GetComponent<Text>();
+			text_manual.text = "操艦説明";	
+			Text text_alarm_ok = ui_button_alarm_ok.transform.Find("Text").GetComponent<Text>();
+			text_alarm_ok.text = "新規スタート";	
+			Text text_alarm_back = ui_button_alarm_back.transform.Find("Text").GetComponent<Text>();
+			text_alarm_back.text = "キャンセル";	
+			Text text_explanation_back = ui_button_explanation_back.transform.Find("Text").GetComponent<Text>();
+			text_explanation_back.text = "戻る";	
+			Text text_explanation = ui_button_explanation.transform.Find("Text").GetComponent<Text>();
+			text_explanation.text = "アプリ\n説明";
 			ui_text_alarm_explanation.text = "新規スタート： \n \n"
 				+ "砲弾数以外のデータはすべて消去されます。\n"
 				+ "よろしいですか？";
@@ -420,8 +420,8 @@ public class game_start_control : MonoBehaviour {
 			text_show_myads.text = "他決闘アプリ";
 
 			Transform ui_button_purchase_shell = GameObject.Find("Button Purchase Shell").transform;
-			Text ext_purchase_shell = ui_button_purchase_shell.Find ("Text").gameObject.GetComponent<Text>();
-			ext_purchase_shell.text = "アプリ内ショップで\n主砲砲弾を購入する";
+			Text text_purchase_shell = ui_button_purchase_shell.Find ("Text").gameObject.GetComponent<Text>();
+			text_purchase_shell.text = "アプリ内ショップで\n主砲砲弾を購入する";
 
 			Transform ui_button_ads = GameObject.Find("Button ads").transform;
 			Text text_ads = ui_button_ads.Find ("Text").gameObject.GetComponent<Text>();
@@ -472,8 +472,8 @@ public class game_start_control : MonoBehaviour {
 			ui_text_explanation_long_en.gameObject.SetActive(true);
 			ui_text_explanation_long_jp.gameObject.SetActive(false);
 
-			Text temp_purchase_shell_1 = GameObject.Find("text_purchase_tokutei_shoutorihiki").GetComponent<Text>();
-			temp_purchase_shell_1.text = string.Empty;
+			Text text_tokutei_shoutorihiki = GameObject.Find("text_purchase_tokutei_shoutorihiki").GetComponent<Text>();
+			text_tokutei_shoutorihiki.text = string.Empty;
 		}
 
 		ui_button_manual.gameObject.SetActive(true);
@@ -1524,14 +1524,14 @@ public class game_start_control : MonoBehaviour {
 					// Points are stored times ten, so dividing the five-game sum by 50 gives their
 					// average on the displayed scale. For example, 10+20+30+20+10 = 90 gives 1.80.
 					// Any result under -10 is shown as -100.
-					float recent_5_work = (float)(game_manager.gamegod_pre1_win_point + game_manager.gamegod_pre2_win_point + game_manager.gamegod_pre3_win_point + game_manager.gamegod_pre4_win_point + game_manager.gamegod_pre5_win_point)/50.0f;
+					float recent_5_work = (game_manager.gamegod_pre1_win_point + game_manager.gamegod_pre2_win_point + game_manager.gamegod_pre3_win_point + game_manager.gamegod_pre4_win_point + game_manager.gamegod_pre5_win_point)/50.0f;
 					if(recent_5_work < -10f)
 					{
 						recent_5_work = -100f;
 					}
 					// The ten-game version divides by 100 for the same reason, with the same -100
 					// floor. The line is only appended once ten battles exist.
-					float recent_10_work = (float)(    game_manager.gamegod_pre1_win_point 
+					float recent_10_work = (    game_manager.gamegod_pre1_win_point 
 					                                       + game_manager.gamegod_pre2_win_point 
 					                                       + game_manager.gamegod_pre3_win_point 
 					                                       + game_manager.gamegod_pre4_win_point 
@@ -1555,8 +1555,8 @@ public class game_start_control : MonoBehaviour {
 					                            + " " +
 					                            "\nTotal Battles = " + game_manager.gamegod_game_num.ToString() + " " +
 					                            "\nWin Point     = " + game_manager.gamegod_win_point.ToString() + " " +
-					                            "\nAvg.Win Point = " + ((float)game_manager.gamegod_win_point / (float)game_manager.gamegod_game_num).ToString("F1") + " "  +
-								                "\nAvg.Level     = " + (1f + (float)game_manager.gamegod_accumlated_my_level / (float)game_manager.gamegod_game_num).ToString("F2");
+					                            "\nAvg.Win Point = " + ((float)game_manager.gamegod_win_point / game_manager.gamegod_game_num).ToString("F1") + " "  +
+								                "\nAvg.Level     = " + (1f + (float)game_manager.gamegod_accumlated_my_level / game_manager.gamegod_game_num).ToString("F2");
 
 					// The five-game average is appended only after five battles, when all five
 					// slots hold real results.
@@ -1577,42 +1577,42 @@ public class game_start_control : MonoBehaviour {
 					ui_text_current_mydata3.text = "Fires            = " + game_manager.gamegod_fire_num.ToString() + " " +
 					                                "\nHits             = " + game_manager.gamegod_hit_num.ToString() + " " +
 					                                "\nCritical Hits    = " + game_manager.gamegod_critical_num.ToString() + " " +
-													"\nHit Rate(%)      = " + ((float)100f*(float)game_manager.gamegod_hit_num/(float)game_manager.gamegod_fire_num).ToString("F1") + " " +
-					                                "\nCritical Rate(%) = " + ((float)100f*(float)game_manager.gamegod_critical_num/(float)game_manager.gamegod_fire_num).ToString("F1");
+													"\nHit Rate(%)      = " + (100f * game_manager.gamegod_hit_num/ game_manager.gamegod_fire_num).ToString("F1") + " " +
+					                                "\nCritical Rate(%) = " + (100f * game_manager.gamegod_critical_num/ game_manager.gamegod_fire_num).ToString("F1");
 
 					// Each entry prints only if every newer slot is filled, so the list ends at
 					// the first -100 sentinel. Points are stored times ten and shown divided by
 					// 10.
 					if(game_manager.gamegod_pre1_win_point != -100)
 					{
-						ui_text_historical_data.text = " 1: " + ((float)game_manager.gamegod_pre1_win_point/(float)10).ToString("F2");
+						ui_text_historical_data.text = " 1: " + (game_manager.gamegod_pre1_win_point / 10f).ToString("F2");
 						if(game_manager.gamegod_pre2_win_point != -100)
 						{
-							ui_text_historical_data.text += "\n 2: " + ((float)game_manager.gamegod_pre2_win_point/(float)10).ToString("F2");
+							ui_text_historical_data.text += "\n 2: " + (game_manager.gamegod_pre2_win_point / 10f).ToString("F2");
 							if(game_manager.gamegod_pre3_win_point != -100)
 							{
-								ui_text_historical_data.text += "\n 3: " + ((float)game_manager.gamegod_pre3_win_point/(float)10).ToString("F2");
+								ui_text_historical_data.text += "\n 3: " + (game_manager.gamegod_pre3_win_point / 10f).ToString("F2");
 								if(game_manager.gamegod_pre4_win_point != -100)
 								{
-									ui_text_historical_data.text += "\n 4: " + ((float)game_manager.gamegod_pre4_win_point/(float)10).ToString("F2");
+									ui_text_historical_data.text += "\n 4: " + (game_manager.gamegod_pre4_win_point / 10f).ToString("F2");
 									if(game_manager.gamegod_pre5_win_point != -100)
 									{
-										ui_text_historical_data.text += "\n 5: " + ((float)game_manager.gamegod_pre5_win_point/(float)10).ToString("F2");
+										ui_text_historical_data.text += "\n 5: " + (game_manager.gamegod_pre5_win_point / 10f).ToString("F2");
 										if(game_manager.gamegod_pre6_win_point != -100)
 										{
-											ui_text_historical_data.text += "\n 6: " + ((float)game_manager.gamegod_pre6_win_point/(float)10).ToString("F2");
+											ui_text_historical_data.text += "\n 6: " + (game_manager.gamegod_pre6_win_point / 10f).ToString("F2");
 											if(game_manager.gamegod_pre7_win_point != -100)
 											{
-												ui_text_historical_data.text += "\n 7: " + ((float)game_manager.gamegod_pre7_win_point/(float)10).ToString("F2");
+												ui_text_historical_data.text += "\n 7: " + (game_manager.gamegod_pre7_win_point / 10f).ToString("F2");
 												if(game_manager.gamegod_pre8_win_point != -100)
 												{
-													ui_text_historical_data.text += "\n 8: " + ((float)game_manager.gamegod_pre8_win_point/(float)10).ToString("F2");
+													ui_text_historical_data.text += "\n 8: " + (game_manager.gamegod_pre8_win_point / 10f).ToString("F2");
 													if(game_manager.gamegod_pre9_win_point != -100)
 													{
-														ui_text_historical_data.text += "\n 9: " + ((float)game_manager.gamegod_pre9_win_point/(float)10).ToString("F2");
+														ui_text_historical_data.text += "\n 9: " + (game_manager.gamegod_pre9_win_point / 10f).ToString("F2");
 														if(game_manager.gamegod_pre10_win_point != -100)
 														{
-															ui_text_historical_data.text += "\n10: " + ((float)game_manager.gamegod_pre10_win_point/(float)10).ToString("F2");
+															ui_text_historical_data.text += "\n10: " + (game_manager.gamegod_pre10_win_point / 10f).ToString("F2");
 														}
 													}
 												}
@@ -1637,9 +1637,9 @@ public class game_start_control : MonoBehaviour {
 													+ "/" + game_manager.gamegod_s0_lose_num.ToString()
 													+ " " +
 													"\nBattles: " + game_manager.gamegod_s0_game_num.ToString() + " " +
-													"\nAve WinPnt : " + ((float)game_manager.gamegod_s0_win_point / (float)game_manager.gamegod_s0_game_num).ToString("F1") + " " +
-													"\nWin Ratio " + ((float)100*(float)game_manager.gamegod_s0_win_num / (float)game_manager.gamegod_s0_game_num).ToString("F1") + "% " +
-													"\nWinOnSink R: " + ((float)100*(float)game_manager.gamegod_s0_kowin_num / (float)game_manager.gamegod_s0_game_num).ToString("F1") + "%";
+													"\nAve WinPnt : " + ((float)game_manager.gamegod_s0_win_point / game_manager.gamegod_s0_game_num).ToString("F1") + " " +
+													"\nWin Ratio " + (100f * game_manager.gamegod_s0_win_num / game_manager.gamegod_s0_game_num).ToString("F1") + "% " +
+													"\nWinOnSink R: " + (100f * game_manager.gamegod_s0_kowin_num / game_manager.gamegod_s0_game_num).ToString("F1") + "%";
 					}
 					if(game_manager.gamegod_s1_game_num != 0)
 					{
@@ -1650,9 +1650,9 @@ public class game_start_control : MonoBehaviour {
 													+ "/" + game_manager.gamegod_s1_lose_num.ToString()
 													+ " " +
 													"\nBattles: " + game_manager.gamegod_s1_game_num.ToString() + " " +
-													"\nAve WinPnt : " + ((float)game_manager.gamegod_s1_win_point / (float)game_manager.gamegod_s1_game_num).ToString("F1") + " " +
-													"\nWin Ratio " + ((float)100*(float)game_manager.gamegod_s1_win_num / (float)game_manager.gamegod_s1_game_num).ToString("F1") + "% " +
-													"\nWinOnSink R: " + ((float)100*(float)game_manager.gamegod_s1_kowin_num / (float)game_manager.gamegod_s1_game_num).ToString("F1") + "%";
+													"\nAve WinPnt : " + ((float)game_manager.gamegod_s1_win_point / game_manager.gamegod_s1_game_num).ToString("F1") + " " +
+													"\nWin Ratio " + (100f * game_manager.gamegod_s1_win_num / game_manager.gamegod_s1_game_num).ToString("F1") + "% " +
+													"\nWinOnSink R: " + (100f * game_manager.gamegod_s1_kowin_num / game_manager.gamegod_s1_game_num).ToString("F1") + "%";
 					}
 					if(game_manager.gamegod_s2_game_num != 0)
 					{
@@ -1663,9 +1663,9 @@ public class game_start_control : MonoBehaviour {
 													+ "/" + game_manager.gamegod_s2_lose_num.ToString()
 													+ " " +
 													"\nBattles: " + game_manager.gamegod_s2_game_num.ToString() + " " +
-													"\nAve WinPnt : " + ((float)game_manager.gamegod_s2_win_point / (float)game_manager.gamegod_s2_game_num).ToString("F1") + " " +
-													"\nWin Ratio " + ((float)100*(float)game_manager.gamegod_s2_win_num / (float)game_manager.gamegod_s2_game_num).ToString("F1") + "% " +
-													"\nWinOnSink R: " + ((float)100*(float)game_manager.gamegod_s2_kowin_num / (float)game_manager.gamegod_s2_game_num).ToString("F1") + "%";
+													"\nAve WinPnt : " + ((float)game_manager.gamegod_s2_win_point / game_manager.gamegod_s2_game_num).ToString("F1") + " " +
+													"\nWin Ratio " + (100f * game_manager.gamegod_s2_win_num / game_manager.gamegod_s2_game_num).ToString("F1") + "% " +
+													"\nWinOnSink R: " + (100f * game_manager.gamegod_s2_kowin_num / game_manager.gamegod_s2_game_num).ToString("F1") + "%";
 					}
 					
 
@@ -2206,8 +2206,8 @@ public class game_start_control : MonoBehaviour {
 			+ " " +
 			"\nTotal Battles = " + game_manager.gamegod_game_num.ToString() + " " +
 				"\nWin Point     = " + game_manager.gamegod_win_point.ToString() + " " +
-					"\nAvg.Win Point = " + ((float)game_manager.gamegod_win_point / (float)game_manager.gamegod_game_num).ToString("F1") + " "  +
-					"\nAvg.Level     = " + (1f + (float)game_manager.gamegod_accumlated_my_level / (float)game_manager.gamegod_game_num).ToString("F2");
+					"\nAvg.Win Point = " + ((float)game_manager.gamegod_win_point / game_manager.gamegod_game_num).ToString("F1") + " "  +
+					"\nAvg.Level     = " + (1f + (float)game_manager.gamegod_accumlated_my_level / game_manager.gamegod_game_num).ToString("F2");
 				ui_text_current_mydata2.text = "Wins         = " + game_manager.gamegod_win_num.ToString() + " " +
 						"\nWins on Sink = " + game_manager.gamegod_kowin_num.ToString() + " " +
 							"\nLoses        = " + game_manager.gamegod_lose_num.ToString() +
@@ -2217,8 +2217,8 @@ public class game_start_control : MonoBehaviour {
 				ui_text_current_mydata3.text = "Fires            = " + game_manager.gamegod_fire_num.ToString() + " " +
 						"\nHits             = " + game_manager.gamegod_hit_num.ToString() + " " +
 								"\nCritical Hits    = " + game_manager.gamegod_critical_num.ToString() + " " +
-									"\nHit Rate(%)      = " + ((float)100f * (float)game_manager.gamegod_hit_num/(float)game_manager.gamegod_fire_num).ToString("F1") + " " +
-									"\nCritical Rate(%) = " + ((float)100f * (float)game_manager.gamegod_critical_num/(float)game_manager.gamegod_fire_num).ToString("F1") + " " +
+									"\nHit Rate(%)      = " + (100f * game_manager.gamegod_hit_num/ game_manager.gamegod_fire_num).ToString("F1") + " " +
+									"\nCritical Rate(%) = " + (100f * game_manager.gamegod_critical_num/ game_manager.gamegod_fire_num).ToString("F1") + " " +
 										"\nmy battleship(2) = " + game_manager.gamegod_myship_select.ToString();
 									
 									ui_text_historical_data.text = (game_manager.gamegod_pre1_win_point / 10f).ToString("F2")
@@ -2245,9 +2245,9 @@ public class game_start_control : MonoBehaviour {
 							        + "/" + game_manager.gamegod_s0_lose_num.ToString()
 									        + " " +
 									        "\nBattles: " + game_manager.gamegod_s0_game_num.ToString() + " " +
-											        "\nAve WinPnt : " + ((float)game_manager.gamegod_s0_win_point / (float)game_manager.gamegod_s0_game_num).ToString("F1") + " " +
-												        "\nWin Ratio " + ((float)100 * (float)game_manager.gamegod_s0_win_num / (float)game_manager.gamegod_s0_game_num).ToString("F1") + "% " +
-														        "\nWinOnSink R: " + ((float)100 * (float)game_manager.gamegod_s0_kowin_num / (float)game_manager.gamegod_s0_game_num).ToString("F1") + "%";
+											        "\nAve WinPnt : " + ((float)game_manager.gamegod_s0_win_point / game_manager.gamegod_s0_game_num).ToString("F1") + " " +
+												        "\nWin Ratio " + (100f * game_manager.gamegod_s0_win_num / game_manager.gamegod_s0_game_num).ToString("F1") + "% " +
+														        "\nWinOnSink R: " + (100f * game_manager.gamegod_s0_kowin_num / game_manager.gamegod_s0_game_num).ToString("F1") + "%";
 		}
 		if(game_manager.gamegod_s1_game_num != 0)
 		{
@@ -2258,9 +2258,9 @@ public class game_start_control : MonoBehaviour {
 							        + "/" + game_manager.gamegod_s1_lose_num.ToString()
 									        + " " +
 									        "\nBattles: " + game_manager.gamegod_s1_game_num.ToString() + " " +
-											        "\nAve WinPnt : " + ((float)game_manager.gamegod_s1_win_point / (float)game_manager.gamegod_s1_game_num).ToString("F1") + " " +
-												        "\nWin Ratio " + ((float)100 * (float)game_manager.gamegod_s1_win_num / (float)game_manager.gamegod_s1_game_num).ToString("F1") + "% " +
-														        "\nWinOnSink R: " + ((float)100 * (float)game_manager.gamegod_s1_kowin_num / (float)game_manager.gamegod_s1_game_num).ToString("F1") + "%";
+											        "\nAve WinPnt : " + ((float)game_manager.gamegod_s1_win_point / game_manager.gamegod_s1_game_num).ToString("F1") + " " +
+												        "\nWin Ratio " + (100f * game_manager.gamegod_s1_win_num / game_manager.gamegod_s1_game_num).ToString("F1") + "% " +
+														        "\nWinOnSink R: " + (100f * game_manager.gamegod_s1_kowin_num / game_manager.gamegod_s1_game_num).ToString("F1") + "%";
 		}
 		if(game_manager.gamegod_s2_game_num != 0)
 		{
@@ -2271,9 +2271,9 @@ public class game_start_control : MonoBehaviour {
 							        + "/" + game_manager.gamegod_s2_lose_num.ToString()
 									        + " " +
 									        "\nBattles: " + game_manager.gamegod_s2_game_num.ToString() + " " +
-											        "\nAve WinPnt : " + ((float)game_manager.gamegod_s2_win_point / (float)game_manager.gamegod_s2_game_num).ToString("F1") + " " +
-												        "\nWin Ratio " + ((float)100 * (float)game_manager.gamegod_s2_win_num / (float)game_manager.gamegod_s2_game_num).ToString("F1") + "% " +
-														        "\nWinOnSink R: " + ((float)100 * (float)game_manager.gamegod_s2_kowin_num / (float)game_manager.gamegod_s2_game_num).ToString("F1") + "%";
+											        "\nAve WinPnt : " + ((float)game_manager.gamegod_s2_win_point / game_manager.gamegod_s2_game_num).ToString("F1") + " " +
+												        "\nWin Ratio " + (100f * game_manager.gamegod_s2_win_num / game_manager.gamegod_s2_game_num).ToString("F1") + "% " +
+														        "\nWinOnSink R: " + (100f * game_manager.gamegod_s2_kowin_num / game_manager.gamegod_s2_game_num).ToString("F1") + "%";
 		}
 		
 									        // Switching to mode 2 makes Update render the
@@ -2706,7 +2706,7 @@ public class game_start_control : MonoBehaviour {
 
 
 
-		recent_10_winpoint_average = (float)(game_manager.gamegod_pre10_win_point
+		recent_10_winpoint_average = (game_manager.gamegod_pre10_win_point
 		                + game_manager.gamegod_pre9_win_point
 		                + game_manager.gamegod_pre8_win_point
 		                + game_manager.gamegod_pre7_win_point
