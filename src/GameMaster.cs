@@ -396,7 +396,7 @@ public class GameMaster : MonoBehaviour {
 			// finished. The ship marker is spawned at sample 0, and replay_time is nudged to 0.001
 			// so this branch is not taken again next frame.
 			if (replay_time == 0.0f && replay_step == 0) {//初回立ち上げ時に船が出るように
-				g_ship_panelx = (GameObject)Instantiate (prefab_myship_panel, new Vector3 ((myship_position [0].x / MAP_GAIN_DISTANCE) + 2000.0f - offset_x, -198.0f, (myship_position [0].y / MAP_GAIN_DISTANCE) + 2000.0f - offset_y), Quaternion.Euler (0, -180.0f + (myship_direction_y [0]), 0));
+				g_ship_panelx = Instantiate (prefab_myship_panel, new Vector3 ((myship_position [0].x / MAP_GAIN_DISTANCE) + 2000.0f - offset_x, -198.0f, (myship_position [0].y / MAP_GAIN_DISTANCE) + 2000.0f - offset_y), Quaternion.Euler (0, -180.0f + (myship_direction_y [0]), 0));
 				replay_time = 0.001f;
 			} else {
 				replay_time += Time.deltaTime;

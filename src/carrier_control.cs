@@ -96,11 +96,11 @@ public class carrier_control : MonoBehaviour
 
 
         g_carrier_0 = GameObject.Find("enemy_carrier_1"); 
-        g_carrier_1 = GameObject.Find("enemy_carrier_2");; 
-        g_carrier_2 = GameObject.Find("enemy_carrier_3");; 
-        g_carrier_3 = GameObject.Find("enemy_carrier_4");; 
-        g_carrier_4 = GameObject.Find("enemy_carrier_5");; 
-        g_carrier_5 = GameObject.Find("enemy_carrier_6");; 
+        g_carrier_1 = GameObject.Find("enemy_carrier_2"); 
+        g_carrier_2 = GameObject.Find("enemy_carrier_3"); 
+        g_carrier_3 = GameObject.Find("enemy_carrier_4"); 
+        g_carrier_4 = GameObject.Find("enemy_carrier_5"); 
+        g_carrier_5 = GameObject.Find("enemy_carrier_6"); 
 
         // The slot id comes from matching this object's name against the six found ships. If no
         // name matches, the id stays 0. The id indexes every six-entry table below, so it must
@@ -118,16 +118,16 @@ public class carrier_control : MonoBehaviour
 		if (stage_start_setup < 9 ) {  // for 8station battle
 
 			if (myship_select==0){
-				g_my_ship_mesh=Instantiate(prefab_usscv_mesh,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+				g_my_ship_mesh=Instantiate(prefab_usscv_mesh,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
 				g_my_ship_mesh.transform.parent = transform;
 				g_my_ship_mesh.transform.localPosition =new Vector3(0.0f,16.9f,0.0f);
 				g_my_ship_mesh.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
-				g_plane_team1=Instantiate(prefab_daun_team,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+				g_plane_team1=Instantiate(prefab_daun_team,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
 				g_plane_team1.transform.parent = transform;
 				g_plane_team1.transform.localPosition =new Vector3(-3.4f,14.9f,29.2f);
 				g_plane_team1.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
 				g_plane_team1.transform.localScale =new Vector3(0.07f,0.07f,0.07f);
-				g_plane_team2=Instantiate(prefab_daun_team,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+				g_plane_team2=Instantiate(prefab_daun_team,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
 				g_plane_team2.transform.parent = transform;
 				g_plane_team2.transform.localPosition =new Vector3(-3.8f,14.9f,3.499f);
 				g_plane_team2.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
@@ -137,15 +137,15 @@ public class carrier_control : MonoBehaviour
 			}
 			else {
 
-				g_my_ship_mesh=Instantiate(prefab_akagi_mesh,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+				g_my_ship_mesh=Instantiate(prefab_akagi_mesh,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
 				g_my_ship_mesh.transform.parent = transform;
 				g_my_ship_mesh.transform.localPosition =new Vector3(0.0f,0.0f,0.0f);
 				g_my_ship_mesh.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
-				g_plane_team1=Instantiate(prefab_zero_team,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+				g_plane_team1=Instantiate(prefab_zero_team,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
 				g_plane_team1.transform.parent = transform;
 				g_plane_team1.transform.localPosition =new Vector3(1.8f,16.75f,0.0f);
 				g_plane_team1.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
-				g_plane_team2=Instantiate(prefab_zero_team,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+				g_plane_team2=Instantiate(prefab_zero_team,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
 				g_plane_team2.transform.parent = transform;
 				g_plane_team2.transform.localPosition =new Vector3(1.8f,16.75f,-23.5f);
 				g_plane_team2.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
@@ -159,29 +159,29 @@ public class carrier_control : MonoBehaviour
 				// team USA fleet
 				if (my_carrier_id < 2) {   // CV-1
 					ship_type_id=0;
-					g_my_ship_mesh=Instantiate(prefab_usscv_mesh,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+					g_my_ship_mesh=Instantiate(prefab_usscv_mesh,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
 					g_my_ship_mesh.transform.parent = transform;
 					g_my_ship_mesh.transform.localPosition =new Vector3(0.0f,16.9f,0.0f);
 					g_my_ship_mesh.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
-					g_plane_team1=Instantiate(prefab_daun_team,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+					g_plane_team1=Instantiate(prefab_daun_team,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
 					g_plane_team1.transform.parent = transform;
 					g_plane_team1.transform.localPosition =new Vector3(-3.4f,14.9f,29.2f);
 					g_plane_team1.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
 					g_plane_team1.transform.localScale =new Vector3(0.07f,0.07f,0.07f);
-					g_plane_team2=Instantiate(prefab_daun_team,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+					g_plane_team2=Instantiate(prefab_daun_team,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
 					g_plane_team2.transform.parent = transform;
 					g_plane_team2.transform.localPosition =new Vector3(-3.8f,14.9f,3.499f);
 					g_plane_team2.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
 					g_plane_team2.transform.localScale =new Vector3(0.07f,0.07f,0.07f);
 				} else if (my_carrier_id < 4) { // Alabama
 					ship_type_id=1;
-					g_my_ship_mesh=Instantiate(prefab_bismark_mesh,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+					g_my_ship_mesh=Instantiate(prefab_bismark_mesh,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
 					g_my_ship_mesh.transform.parent = transform;
 					g_my_ship_mesh.transform.localPosition =new Vector3(0.0f,0.2f,0.0f);
 					g_my_ship_mesh.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
 				} else { // repulse
 					ship_type_id=2;
-					g_my_ship_mesh=Instantiate(prefab_repulse_mesh,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+					g_my_ship_mesh=Instantiate(prefab_repulse_mesh,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
 					g_my_ship_mesh.transform.parent = transform;
 					g_my_ship_mesh.transform.localPosition =new Vector3(0.0f,0.2f,0.0f);
 					g_my_ship_mesh.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
@@ -191,27 +191,27 @@ public class carrier_control : MonoBehaviour
 				// team JAPAN fleet
 				if (my_carrier_id < 2) {  // CV-2
 					ship_type_id=0;
-					g_my_ship_mesh=Instantiate(prefab_akagi_mesh,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+					g_my_ship_mesh=Instantiate(prefab_akagi_mesh,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
 					g_my_ship_mesh.transform.parent = transform;
 					g_my_ship_mesh.transform.localPosition =new Vector3(0.0f,0.0f,0.0f);
 					g_my_ship_mesh.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
-					g_plane_team1=Instantiate(prefab_zero_team,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+					g_plane_team1=Instantiate(prefab_zero_team,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
 					g_plane_team1.transform.parent = transform;
 					g_plane_team1.transform.localPosition =new Vector3(1.8f,16.75f,0.0f);
 					g_plane_team1.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
-					g_plane_team2=Instantiate(prefab_zero_team,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+					g_plane_team2=Instantiate(prefab_zero_team,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
 					g_plane_team2.transform.parent = transform;
 					g_plane_team2.transform.localPosition =new Vector3(1.8f,16.75f,-23.5f);
 					g_plane_team2.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
 				} else if (my_carrier_id < 4) {
 					ship_type_id=1;
-					g_my_ship_mesh=Instantiate(prefab_bismark_mesh,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+					g_my_ship_mesh=Instantiate(prefab_bismark_mesh,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
 					g_my_ship_mesh.transform.parent = transform;
 					g_my_ship_mesh.transform.localPosition =new Vector3(0.0f,0.2f,0.0f);
 					g_my_ship_mesh.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
 				} else {
 					ship_type_id=2;
-					g_my_ship_mesh=Instantiate(prefab_repulse_mesh,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+					g_my_ship_mesh=Instantiate(prefab_repulse_mesh,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
 					g_my_ship_mesh.transform.parent = transform;
 					g_my_ship_mesh.transform.localPosition =new Vector3(0.0f,0.2f,0.0f);
 					g_my_ship_mesh.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
@@ -515,7 +515,7 @@ public class carrier_control : MonoBehaviour
                     plane_takeoff_timer=0;
                     // The same plane prefab is spawned for either fleet. It starts at the ship's
                     // origin and heading.
-                    GameObject plane_one=Instantiate(prefab_zero_one,this.transform.position,this.transform.rotation) as GameObject; 
+                    GameObject plane_one=Instantiate(prefab_zero_one,this.transform.position,this.transform.rotation); 
                     // The type alternates by remaining count. The first plane (23 left) is a
                     // bomber, the next a torpedo plane, and so on, 12 of each.
                     if (attack_plane_num % 2==0){
@@ -564,7 +564,7 @@ public class carrier_control : MonoBehaviour
         if(carrier_HP < 80.0f && critical_smoke_ena==0){
             damage_speed_ratio = 0.2f;
             critical_smoke_ena=1;
-            g_critical_smoke=Instantiate(prefab_critical_smoke,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+            g_critical_smoke=Instantiate(prefab_critical_smoke,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
             g_critical_smoke.transform.parent = transform;
             g_critical_smoke.transform.localPosition =new Vector3(0.0f,11.0f,-10.0f);
             g_critical_smoke.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
@@ -585,7 +585,7 @@ public class carrier_control : MonoBehaviour
             if (critical_smoke_ena==1 || critical_smoke_ena==0){
                 critical_smoke_ena=2;
                 carrier_HP=0.0f;
-                g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+                g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
                 g_final_explosion.transform.parent = transform;
                 g_final_explosion.transform.localPosition =new Vector3(0.0f,5.0f,-10.0f);
                 g_final_explosion.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
@@ -604,14 +604,14 @@ public class carrier_control : MonoBehaviour
             move_speed=0;
             carrier_HP -= 150.0f*Random.value;
             if (carrier_HP > 0.0f){
-                g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+                g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
                 g_final_explosion.transform.parent = transform;
                 g_final_explosion.transform.localPosition =new Vector3(0.0f,5.0f,-10.0f);
                 g_final_explosion.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
             }else {
                 // Forced slightly negative so the sinking block below runs this same frame.
                 carrier_HP=-0.1f;
-                g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+                g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
                 g_final_explosion.transform.parent = transform;
                 g_final_explosion.transform.localPosition =new Vector3(0.0f,5.0f,-10.0f);
                 g_final_explosion.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
@@ -722,7 +722,7 @@ public class carrier_control : MonoBehaviour
                 g_carrier_0.GetComponent<carrier_control>().OnCollisionReceive ();
                 carrier_HP -= 100.0f*Random.value;
                 if (carrier_HP > 0.0f){
-                    g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+                    g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
                     g_final_explosion.transform.parent = transform;
                     // The explosion is placed at the bow (60 ahead), unlike the received-hit blast
                     // at the stern.
@@ -741,7 +741,7 @@ public class carrier_control : MonoBehaviour
                 g_carrier_1.GetComponent<carrier_control>().OnCollisionReceive ();
                 carrier_HP -= 100.0f*Random.value;
                 if (carrier_HP > 0.0f){
-                    g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+                    g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
                     g_final_explosion.transform.parent = transform;
                     g_final_explosion.transform.localPosition =new Vector3(0.0f,5.0f,60.0f);
                     g_final_explosion.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
@@ -758,7 +758,7 @@ public class carrier_control : MonoBehaviour
                 g_carrier_2.GetComponent<carrier_control>().OnCollisionReceive ();
                 carrier_HP -= 100.0f*Random.value;
                 if (carrier_HP > 0.0f){
-                    g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+                    g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
                     g_final_explosion.transform.parent = transform;
                     g_final_explosion.transform.localPosition =new Vector3(0.0f,5.0f,60.0f);
                     g_final_explosion.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
@@ -775,7 +775,7 @@ public class carrier_control : MonoBehaviour
                 g_carrier_3.GetComponent<carrier_control>().OnCollisionReceive ();
                 carrier_HP -= 100.0f*Random.value;
                 if (carrier_HP > 0.0f){
-                    g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+                    g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
                     g_final_explosion.transform.parent = transform;
                     g_final_explosion.transform.localPosition =new Vector3(0.0f,5.0f,60.0f);
                     g_final_explosion.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
@@ -792,7 +792,7 @@ public class carrier_control : MonoBehaviour
                 g_carrier_4.GetComponent<carrier_control>().OnCollisionReceive ();
                 carrier_HP -= 100.0f*Random.value;
                 if (carrier_HP > 0.0f){
-                    g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+                    g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
                     g_final_explosion.transform.parent = transform;
                     g_final_explosion.transform.localPosition =new Vector3(0.0f,5.0f,60.0f);
                     g_final_explosion.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
@@ -809,7 +809,7 @@ public class carrier_control : MonoBehaviour
                 g_carrier_5.GetComponent<carrier_control>().OnCollisionReceive ();
                 carrier_HP -= 100.0f*Random.value;
                 if (carrier_HP > 0.0f){
-                    g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+                    g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
                     g_final_explosion.transform.parent = transform;
                     g_final_explosion.transform.localPosition =new Vector3(0.0f,5.0f,60.0f);
                     g_final_explosion.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
@@ -828,7 +828,7 @@ public class carrier_control : MonoBehaviour
                 g_player_battleship.GetComponent<ship_navigate>().OnCollisionReceive ();
                 carrier_HP -= 100.0f*Random.value;
                 if (carrier_HP > 0.0f){
-                    g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+                    g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
                     g_final_explosion.transform.parent = transform;
                     g_final_explosion.transform.localPosition =new Vector3(0.0f,5.0f,60.0f);
                     g_final_explosion.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
@@ -856,12 +856,12 @@ public class carrier_control : MonoBehaviour
                     collision_send_ena = 0;
                     carrier_HP -= 100.0f*Random.value;
                     if (carrier_HP > 0.0f){
-                        g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+                        g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
                         g_final_explosion.transform.parent = transform;
                         g_final_explosion.transform.localPosition =new Vector3(0.0f,5.0f,60.0f);
                         g_final_explosion.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));
                     } else {
-                        g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f))) as GameObject;
+                        g_final_explosion=Instantiate(prefab_final_explosion,new Vector3(0.0f,0.0f,0.0f),Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f)));
                         g_final_explosion.transform.parent = transform;
                         g_final_explosion.transform.localPosition =new Vector3(0.0f,5.0f,60.0f);
                         g_final_explosion.transform.localRotation=Quaternion.Euler(new Vector3(0.0f,0.0f,0.0f));

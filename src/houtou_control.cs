@@ -349,7 +349,7 @@ public class houtou_control : MonoBehaviour {
 							// Elevation is negative because a negative local X rotation pitches
 							// the barrel upward in Unity.
 							g_canon.transform.localEulerAngles = new Vector3 (-1 * upper_angle_degree, g_canon.transform.localEulerAngles.y, g_canon.transform.localEulerAngles.z);
-							GameObject g_fire_particle = (GameObject)Instantiate (prefab_fire_particle, g_canon.transform.position + new Vector3 (0, 0, 0) + g_canon.transform.forward * 9.2f, g_canon.transform.rotation);
+							GameObject g_fire_particle = Instantiate (prefab_fire_particle, g_canon.transform.position + new Vector3 (0, 0, 0) + g_canon.transform.forward * 9.2f, g_canon.transform.rotation);
 							Instantiate (prefab_enemy_houdan, g_fire_particle.transform.position, g_fire_particle.transform.rotation);
 							// A triple salvo needs at least 3 shells. The first shell is already
 							// deducted, so 2 more are taken here. With fewer than 3 shells only a
@@ -435,7 +435,7 @@ public class houtou_control : MonoBehaviour {
 						upper_height = fire_distance * Mathf.Tan (upper_angle);
 						upper_angle_degree = upper_angle * 180 / 3.1415f;
 						g_canon.transform.localEulerAngles = new Vector3 (-1 * upper_angle_degree, g_canon.transform.localEulerAngles.y, g_canon.transform.localEulerAngles.z);
-						GameObject g_fire_particle = (GameObject)Instantiate (prefab_fire_particle, g_canon.transform.position + new Vector3 (0, 0, 0) + g_canon.transform.forward * 9.2f, g_canon.transform.rotation);
+						GameObject g_fire_particle = Instantiate (prefab_fire_particle, g_canon.transform.position + new Vector3 (0, 0, 0) + g_canon.transform.forward * 9.2f, g_canon.transform.rotation);
 						Instantiate (prefab_enemy_houdan, g_fire_particle.transform.position, g_fire_particle.transform.rotation);
 						if (triple_shot == 1 && rear_houtou_houdan_num >= 2) {
 							rear_houtou_houdan_num -= 2;

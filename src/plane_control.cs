@@ -170,12 +170,12 @@ public class plane_control : MonoBehaviour {
 			if(attack_distance_calc<130f && plane_sequence_mode==5){
 				plane_sequence_mode=6;
 				sound_topedo_down.PlayOneShot(sound_topedo_down.clip);
-				GameObject prefab_durante_plane_topedo=GameObject.Instantiate(prefab_plane_topedo, transform.position, transform.rotation) as GameObject;
+				GameObject topedo_instance=GameObject.Instantiate(prefab_plane_topedo, transform.position, transform.rotation);
 				//if enemy houdan trace enable,change its parent to new topedo object...
 				if(enemy_houdan_trace_active==1){
 					// The trace moves to the new torpedo so that topedo_control finds it as a
 					// child in its Start.
-					g_enemy_houdan_trace.transform.parent=prefab_durante_plane_topedo.transform;
+					g_enemy_houdan_trace.transform.parent=topedo_instance.transform;
 					g_enemy_houdan_trace.transform.localPosition=new Vector3(0,0,0);
 				}
 				game_manager.gamegod_bonus_plane_attacked_number++;
@@ -272,10 +272,10 @@ public class plane_control : MonoBehaviour {
 			if(attack_distance_calc<180 && plane_sequence_mode==5){
 				plane_sequence_mode=6;
 				sound_bomb_down.PlayOneShot(sound_bomb_down.clip);
-				GameObject prefab_durante_plane_bomb=GameObject.Instantiate(prefab_plane_bomb, transform.position, transform.rotation) as GameObject;
+				GameObject bomb_instance=GameObject.Instantiate(prefab_plane_bomb, transform.position, transform.rotation);
 				//if enemy houdan trace enable,change its parent to new bomb object...
 				if(enemy_houdan_trace_active==1){
-					g_enemy_houdan_trace.transform.parent=prefab_durante_plane_bomb.transform;
+					g_enemy_houdan_trace.transform.parent=bomb_instance.transform;
 					g_enemy_houdan_trace.transform.localPosition=new Vector3(0,0,0);
 				}
 				game_manager.gamegod_bonus_plane_attacked_number++;

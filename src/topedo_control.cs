@@ -67,9 +67,9 @@ public class topedo_control : MonoBehaviour {
 			// The water trail is spawned once, when the torpedo first enters the water.
 			if(water_in_once_ena==1){
 				water_in_once_ena=0;
-				GameObject instatiate_for_water_trail=GameObject.Instantiate(prefab_water_trail, transform.position, transform.rotation) as GameObject;
-				instatiate_for_water_trail.transform.parent=transform;
-				instatiate_for_water_trail.transform.localPosition=new Vector3(0,5.5f,0.0f);
+				GameObject water_trail_instance=GameObject.Instantiate(prefab_water_trail, transform.position, transform.rotation);
+				water_trail_instance.transform.parent=transform;
+				water_trail_instance.transform.localPosition=new Vector3(0,5.5f,0.0f);
 			}
 
 			if(hit_enable==1){
@@ -109,8 +109,8 @@ public class topedo_control : MonoBehaviour {
 				// Cleared first so this torpedo cannot score another hit.
 				hit_enable=0;
 
-				GameObject explosion_instance=GameObject.Instantiate(prefab_explosion,transform.position+new Vector3(0,-10,0),Quaternion.LookRotation(new Vector3(transform.position.x,1000000,transform.position.z))) as GameObject;
-				GameObject water_pile_instance=GameObject.Instantiate(prefab_water_pile,transform.position+new Vector3(0,3,0),Quaternion.LookRotation(new Vector3(transform.position.x,1000000,transform.position.z))) as GameObject;
+				GameObject.Instantiate(prefab_explosion,transform.position+new Vector3(0,-10,0),Quaternion.LookRotation(new Vector3(transform.position.x,1000000,transform.position.z)));
+				GameObject.Instantiate(prefab_water_pile,transform.position+new Vector3(0,3,0),Quaternion.LookRotation(new Vector3(transform.position.x,1000000,transform.position.z)));
 
 				// Damage is random in 0..9.8 when the privilege value is 72, otherwise 0..14.
 				if(game_manager.gamegod_ads_privilege3==72){
