@@ -351,11 +351,11 @@ public class GameMaster : MonoBehaviour {
                     // -1200.
                     if (target_x > 2800.0f)//境界線を指定すると景色がなくなるので
                 {
-                    g_boder_object_x.transform.position = new Vector3(3000.0f, -60.0f, 100* (int)(target_y/100));
+                    g_boder_object_x.transform.position = new Vector3(BORDER_X_MAX_COPY, -60.0f, 100* (int)(target_y/100));
                     out_of_area = 1;
                 }else if(target_x < -2800.0f)
                 {
-                    g_boder_object_x.transform.position = new Vector3(-3000.0f, -60.0f, 100 * (int)(target_y / 100));
+                    g_boder_object_x.transform.position = new Vector3(BORDER_X_MIN_COPY, -60.0f, 100 * (int)(target_y / 100));
                     out_of_area = 1;
                 }else
                 {
@@ -366,11 +366,11 @@ public class GameMaster : MonoBehaviour {
 
                 if (target_y > 2800.0f)
                 {
-                    g_boder_object_z.transform.position = new Vector3(100 * (int)(target_x / 100), -60.0f, 3000.0f);
+                    g_boder_object_z.transform.position = new Vector3(100 * (int)(target_x / 100), -60.0f, BORDER_Y_MAX_COPY);
                     out_of_area = 1;
                 }else if(target_y < -2800.0f)
                 {
-                    g_boder_object_z.transform.position = new Vector3(100 * (int)(target_x / 100), -60.0f, -3000.0f);
+                    g_boder_object_z.transform.position = new Vector3(100 * (int)(target_x / 100), -60.0f, BORDER_Y_MIN_COPY);
                     out_of_area = 1;
                 }
                 else
@@ -462,7 +462,7 @@ public class GameMaster : MonoBehaviour {
             // gives a centre of 1000 and an offset of 50. The y offset is shifted a further 20 map
             // units.
             offset_x = ((event_max_position_x + event_min_position_x) / 2) / MAP_GAIN_DISTANCE;
-            offset_y = ((event_max_position_y + event_min_position_y) / 2) / MAP_GAIN_DISTANCE -MAP_GAIN_DISTANCE;
+            offset_y = ((event_max_position_y + event_min_position_y) / 2) / MAP_GAIN_DISTANCE - 20.0f;
 
 
             int ii;
@@ -708,8 +708,8 @@ public class GameMaster : MonoBehaviour {
 
                     // HP is bucketed into whole points of 20 HP, truncated: 0 to 5. For example,
                     // 79 HP gives 3 points. Outcomes below compare these points, not raw HP.
-                    my_hp_point = (int)(final_myship_HP / MAP_GAIN_DISTANCE);
-                    enemy_hp_point = (int)(final_enemyship_HP / MAP_GAIN_DISTANCE);
+                    my_hp_point = (int)(final_myship_HP / 20.0f);
+                    enemy_hp_point = (int)(final_enemyship_HP / 20.0f);
 
                     Debug.Log("my_hp_point, enemy_hp_point = " + my_hp_point.ToString() + "  " + enemy_hp_point.ToString());
 
