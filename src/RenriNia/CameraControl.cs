@@ -214,14 +214,14 @@ namespace RenriNia
 			camera_fly_one_shot = 0;
 			// The ocean plane follows the camera in x and z at a fixed height of 4, so it always
 			// lies under the view.
-			g_ocean.transform.position = new Vector3(base.transform.position.x,4f,base.transform.position.z);
+			g_ocean.transform.position = new Vector3(transform.position.x,4f,transform.position.z);
 			time_count = 0;
 			time_slow = 1f;
 			camera_fractuation = -7f;
-			base.transform.position =g_my_battleship.transform.position + new Vector3(0f,30f,0f);
+			transform.position =g_my_battleship.transform.position + new Vector3(0f,30f,0f);
 			// The camera is a child of the player ship so it moves with it between the absolute
 			// position updates.
-			base.transform.parent = g_my_battleship.transform;
+			transform.parent = g_my_battleship.transform;
 
 			camera_mode = 2;
 			stick_zoom = 0.0f;
@@ -321,7 +321,7 @@ namespace RenriNia
 			}
 			// Re-centring the ocean here runs before the camera moves this frame, so it lags by
 			// one frame.
-			g_ocean.transform.position = new Vector3(base.transform.position.x,4f,base.transform.position.z);
+			g_ocean.transform.position = new Vector3(transform.position.x,4f,transform.position.z);
 			ship_distance = Vector3.Distance (g_my_battleship.transform.position,g_my_fire_target.transform.position);
 			camera_fractuation += Time.deltaTime;
 
@@ -385,41 +385,41 @@ namespace RenriNia
 				if(game_manager.gamegod_bonus_stage<9)
 				{
 			    watch_time += (watch_speed * Time.deltaTime);
-			    base.transform.position = g_enemy_battleship.transform.position + new  Vector3(watch_length*Mathf.Sin(watch_time),watch_height,watch_length*Mathf.Cos(watch_time));
-			    base.transform.LookAt (g_enemy_battleship.transform.position + new Vector3(0,10.0f,0));
+			    transform.position = g_enemy_battleship.transform.position + new  Vector3(watch_length*Mathf.Sin(watch_time),watch_height,watch_length*Mathf.Cos(watch_time));
+			    transform.LookAt (g_enemy_battleship.transform.position + new Vector3(0,10.0f,0));
 				}
 				else
 				{
 				    watch_time += (watch_speed * Time.deltaTime);
 					if(carrier_watch_select==0)
 					{
-				    base.transform.position = g_carrier_0.transform.position + new  Vector3(watch_length*Mathf.Sin(watch_time),watch_height,watch_length*Mathf.Cos(watch_time));
-				    base.transform.LookAt (g_carrier_0.transform.position + new Vector3(0,10.0f,0));
+				    transform.position = g_carrier_0.transform.position + new  Vector3(watch_length*Mathf.Sin(watch_time),watch_height,watch_length*Mathf.Cos(watch_time));
+				    transform.LookAt (g_carrier_0.transform.position + new Vector3(0,10.0f,0));
 					}
 					if(carrier_watch_select==1)
 					{
-				    base.transform.position = g_carrier_1.transform.position + new  Vector3(watch_length*Mathf.Sin(watch_time),watch_height,watch_length*Mathf.Cos(watch_time));
-				    base.transform.LookAt (g_carrier_1.transform.position + new Vector3(0,10.0f,0));
+				    transform.position = g_carrier_1.transform.position + new  Vector3(watch_length*Mathf.Sin(watch_time),watch_height,watch_length*Mathf.Cos(watch_time));
+				    transform.LookAt (g_carrier_1.transform.position + new Vector3(0,10.0f,0));
 					}
 					if(carrier_watch_select==2)
 					{
-				    base.transform.position = g_carrier_2.transform.position + new  Vector3(watch_length*Mathf.Sin(watch_time),watch_height,watch_length*Mathf.Cos(watch_time));
-				    base.transform.LookAt (g_carrier_2.transform.position + new Vector3(0,10.0f,0));
+				    transform.position = g_carrier_2.transform.position + new  Vector3(watch_length*Mathf.Sin(watch_time),watch_height,watch_length*Mathf.Cos(watch_time));
+				    transform.LookAt (g_carrier_2.transform.position + new Vector3(0,10.0f,0));
 					}
 					if(carrier_watch_select==3)
 					{
-				    base.transform.position = g_carrier_3.transform.position + new  Vector3(watch_length*Mathf.Sin(watch_time),watch_height,watch_length*Mathf.Cos(watch_time));
-				    base.transform.LookAt (g_carrier_3.transform.position + new Vector3(0,10.0f,0));
+				    transform.position = g_carrier_3.transform.position + new  Vector3(watch_length*Mathf.Sin(watch_time),watch_height,watch_length*Mathf.Cos(watch_time));
+				    transform.LookAt (g_carrier_3.transform.position + new Vector3(0,10.0f,0));
 					}
 					if(carrier_watch_select==4)
 					{
-				    base.transform.position = g_carrier_4.transform.position + new  Vector3(watch_length*Mathf.Sin(watch_time),watch_height,watch_length*Mathf.Cos(watch_time));
-				    base.transform.LookAt (g_carrier_4.transform.position + new Vector3(0,10.0f,0));
+				    transform.position = g_carrier_4.transform.position + new  Vector3(watch_length*Mathf.Sin(watch_time),watch_height,watch_length*Mathf.Cos(watch_time));
+				    transform.LookAt (g_carrier_4.transform.position + new Vector3(0,10.0f,0));
 					}
 					if(carrier_watch_select==5)
 					{
-				    base.transform.position = g_carrier_5.transform.position + new  Vector3(watch_length*Mathf.Sin(watch_time),watch_height,watch_length*Mathf.Cos(watch_time));
-				    base.transform.LookAt (g_carrier_5.transform.position + new Vector3(0,10.0f,0));
+				    transform.position = g_carrier_5.transform.position + new  Vector3(watch_length*Mathf.Sin(watch_time),watch_height,watch_length*Mathf.Cos(watch_time));
+				    transform.LookAt (g_carrier_5.transform.position + new Vector3(0,10.0f,0));
 					}
 				}
 			}
@@ -427,8 +427,8 @@ namespace RenriNia
 			if(camera_mode == 8)
 			{
 			    watch_time += (watch_speed * Time.deltaTime);
-			    base.transform.position = g_my_battleship.transform.position + new  Vector3(watch_length*Mathf.Sin(watch_time),watch_height,watch_length*Mathf.Cos(watch_time));
-			    base.transform.LookAt (g_my_battleship.transform.position + new Vector3(0,10.0f,0));
+			    transform.position = g_my_battleship.transform.position + new  Vector3(watch_length*Mathf.Sin(watch_time),watch_height,watch_length*Mathf.Cos(watch_time));
+			    transform.LookAt (g_my_battleship.transform.position + new Vector3(0,10.0f,0));
 			}
 
 
@@ -437,22 +437,22 @@ namespace RenriNia
 			    watch_time += (watch_speed * Time.deltaTime);
 				if(plane_watch_position_sel==0)
 				{
-					base.transform.position = g_my_battleship.transform.position + g_my_battleship.transform.forward*50.0f + new  Vector3(0,20.0f,0);
+					transform.position = g_my_battleship.transform.position + g_my_battleship.transform.forward*50.0f + new  Vector3(0,20.0f,0);
 				}
 				else if(plane_watch_position_sel==1)
 				{
-					base.transform.position = g_my_battleship.transform.position + g_my_battleship.transform.forward*(-10.0f) + new  Vector3(0,40.0f,0);
+					transform.position = g_my_battleship.transform.position + g_my_battleship.transform.forward*(-10.0f) + new  Vector3(0,40.0f,0);
 				}
 				else if(plane_watch_position_sel==2)
 				{
-					base.transform.position = g_my_battleship.transform.position + g_my_battleship.transform.forward*(-50.0f) + new  Vector3(0,20.0f,0);
+					transform.position = g_my_battleship.transform.position + g_my_battleship.transform.forward*(-50.0f) + new  Vector3(0,20.0f,0);
 				}
 
 
 			    // The camera stays at a fixed spot on the ship and swings its gaze around and up
 			    // to follow planes. The height term wobbles by ±13 at a rate not matched to the
 			    // turn, so the path does not repeat quickly.
-			    base.transform.LookAt (base.transform.position+ new  Vector3(watch_length*Mathf.Sin(watch_time),watch_height + 13.0f*Mathf.Sin(watch_time*2.234f),watch_length*Mathf.Cos(watch_time)));
+			    transform.LookAt (transform.position+ new  Vector3(watch_length*Mathf.Sin(watch_time),watch_height + 13.0f*Mathf.Sin(watch_time*2.234f),watch_length*Mathf.Cos(watch_time)));
 			}
 
 		// The map view (mode 6) and stages with the close-up disabled skip all impact close-up
@@ -527,7 +527,7 @@ namespace RenriNia
 				  {
                     chakudan_view_mode = 2;
 				    temp_camera_distance = 200.0f;
-				    local_camera_offset_position = new Vector3((base.transform.position.x-g_my_fire_target.transform.position.x)*temp_camera_distance/ship_distance + Mathf.Cos(camera_fractuation*0.7f),100.0f+500.0f*Random.value,(base.transform.position.z-g_my_fire_target.transform.position.z)*temp_camera_distance/ship_distance + Mathf.Sin(camera_fractuation*0.89f));
+				    local_camera_offset_position = new Vector3((transform.position.x-g_my_fire_target.transform.position.x)*temp_camera_distance/ship_distance + Mathf.Cos(camera_fractuation*0.7f),100.0f+500.0f*Random.value,(transform.position.z-g_my_fire_target.transform.position.z)*temp_camera_distance/ship_distance + Mathf.Sin(camera_fractuation*0.89f));
 					chakudan_view_point = g_my_battleship.transform.position +local_camera_offset_position;
 					chakudan_view_camera_move_x = 200f*(0.5f-Random.value);
 					chakudan_view_camera_move_y = 50.0f*Random.value;
@@ -633,20 +633,20 @@ namespace RenriNia
 				{
 				    // The offset scales with the remaining timer, so the camera drifts toward
 				    // chakudan_view_point and reaches it when the timer reaches 0.
-				    base.transform.position = chakudan_view_point + new Vector3(chakudan_camera_timer * chakudan_view_camera_move_x,chakudan_camera_timer * chakudan_view_camera_move_y,chakudan_camera_timer * chakudan_view_camera_move_z);
+				    transform.position = chakudan_view_point + new Vector3(chakudan_camera_timer * chakudan_view_camera_move_x,chakudan_camera_timer * chakudan_view_camera_move_y,chakudan_camera_timer * chakudan_view_camera_move_z);
 				}
 				else if(chakudan_view_mode == 1)
 				{
-				    base.transform.position = g_my_battleship.transform.position + chakudan_view_position_forward*g_my_battleship.transform.forward + new Vector3(chakudan_camera_timer * chakudan_view_camera_move_x,chakudan_view_position_height,chakudan_camera_timer * chakudan_view_camera_move_z);
+				    transform.position = g_my_battleship.transform.position + chakudan_view_position_forward*g_my_battleship.transform.forward + new Vector3(chakudan_camera_timer * chakudan_view_camera_move_x,chakudan_view_position_height,chakudan_camera_timer * chakudan_view_camera_move_z);
 				}
 				else if(chakudan_view_mode == 2)
 				{
-				    base.transform.position = chakudan_view_point + new Vector3(chakudan_camera_timer * chakudan_view_camera_move_x,chakudan_camera_timer * chakudan_view_camera_move_y,chakudan_camera_timer * chakudan_view_camera_move_z);
+				    transform.position = chakudan_view_point + new Vector3(chakudan_camera_timer * chakudan_view_camera_move_x,chakudan_camera_timer * chakudan_view_camera_move_y,chakudan_camera_timer * chakudan_view_camera_move_z);
 				}
 
 				// A trace y of -9000 or below is treated as no shell in flight, so the camera
 				// keeps its last direction instead of turning toward it.
-				if(g_enemy_houdan_trace.transform.position.y > -9000.0f)base.transform.LookAt (g_enemy_houdan_trace.transform.position);
+				if(g_enemy_houdan_trace.transform.position.y > -9000.0f)transform.LookAt (g_enemy_houdan_trace.transform.position);
 				}
 				else
 				{
@@ -656,24 +656,24 @@ namespace RenriNia
 						// that the camera holds its last position.
 						if(g_enemy_houdan_trace.transform.position.y > 100.0f)
 						{
-                          base.transform.position = g_enemy_houdan_trace.transform.position - plane_back_length*g_enemy_houdan_trace.transform.forward + plane_up_length*g_enemy_houdan_trace.transform.up + plane_right_length*g_enemy_houdan_trace.transform.right;
+                          transform.position = g_enemy_houdan_trace.transform.position - plane_back_length*g_enemy_houdan_trace.transform.forward + plane_up_length*g_enemy_houdan_trace.transform.up + plane_right_length*g_enemy_houdan_trace.transform.right;
 						}
 					}
 				    else if(plane_view_mode == 1)
 				    {
-					  base.transform.position = chakudan_view_point + new Vector3(chakudan_camera_timer * chakudan_view_camera_move_x,chakudan_camera_timer * chakudan_view_camera_move_y,chakudan_camera_timer * chakudan_view_camera_move_z);
+					  transform.position = chakudan_view_point + new Vector3(chakudan_camera_timer * chakudan_view_camera_move_x,chakudan_camera_timer * chakudan_view_camera_move_y,chakudan_camera_timer * chakudan_view_camera_move_z);
 				    }
 				    else if(plane_view_mode == 2)
 				    {
-					  base.transform.position = g_my_battleship.transform.position + chakudan_view_position_forward*g_my_battleship.transform.forward + new Vector3(chakudan_camera_timer * chakudan_view_camera_move_x,chakudan_view_position_height,chakudan_camera_timer * chakudan_view_camera_move_z);
+					  transform.position = g_my_battleship.transform.position + chakudan_view_position_forward*g_my_battleship.transform.forward + new Vector3(chakudan_camera_timer * chakudan_view_camera_move_x,chakudan_view_position_height,chakudan_camera_timer * chakudan_view_camera_move_z);
 				      }
 				    else
 				    {
-					  base.transform.position = chakudan_view_point + new Vector3(chakudan_camera_timer * chakudan_view_camera_move_x,chakudan_camera_timer * chakudan_view_camera_move_y,chakudan_camera_timer * chakudan_view_camera_move_z);
+					  transform.position = chakudan_view_point + new Vector3(chakudan_camera_timer * chakudan_view_camera_move_x,chakudan_camera_timer * chakudan_view_camera_move_y,chakudan_camera_timer * chakudan_view_camera_move_z);
 				     }
 					if(g_enemy_houdan_trace.transform.position.y > -9000.0f)
 					{
-					base.transform.LookAt (g_enemy_houdan_trace.transform.position);
+					transform.LookAt (g_enemy_houdan_trace.transform.position);
 					}
 
 				}
@@ -693,37 +693,37 @@ namespace RenriNia
 				// The offset is the camera-to-target direction scaled to temp_camera_distance,
 				// plus small sin/cos wobble. It is measured from the current position, so the
 				// result depends on where the camera was in the previous frame.
-				local_camera_offset_position = new Vector3((base.transform.position.x-g_my_fire_target.transform.position.x)*temp_camera_distance/ship_distance_copy + Mathf.Cos(camera_fractuation*0.7f),(base.transform.position.y-g_my_fire_target.transform.position.y)*temp_camera_distance/ship_distance_copy + Mathf.Sin(camera_fractuation*1.1f) + (temp_camera_distance-50.0f)*0.4f,(base.transform.position.z-g_my_fire_target.transform.position.z)*temp_camera_distance/ship_distance_copy + Mathf.Sin(camera_fractuation*0.89f));
+				local_camera_offset_position = new Vector3((transform.position.x-g_my_fire_target.transform.position.x)*temp_camera_distance/ship_distance_copy + Mathf.Cos(camera_fractuation*0.7f),(transform.position.y-g_my_fire_target.transform.position.y)*temp_camera_distance/ship_distance_copy + Mathf.Sin(camera_fractuation*1.1f) + (temp_camera_distance-50.0f)*0.4f,(transform.position.z-g_my_fire_target.transform.position.z)*temp_camera_distance/ship_distance_copy + Mathf.Sin(camera_fractuation*0.89f));
 				if(stick_control_mode != 3)
 				{
-			      base.transform.position =g_my_battleship.transform.position + new Vector3(0f,30f,0f) + local_camera_offset_position;
-			      Quaternion rotationInfo = Quaternion.LookRotation(g_my_fire_target.transform.position-base.transform.position);
-				  base.transform.rotation = rotationInfo;
+			      transform.position =g_my_battleship.transform.position + new Vector3(0f,30f,0f) + local_camera_offset_position;
+			      Quaternion rotationInfo = Quaternion.LookRotation(g_my_fire_target.transform.position-transform.position);
+				  transform.rotation = rotationInfo;
 
 				  if(stick_control_mode == 1)
 				  {
-			         base.transform.position =g_my_battleship.transform.position + new Vector3(0f,130f,0f);
-				     Quaternion enemyrotationInfo = Quaternion.LookRotation(g_enemy_battleship.transform.position-base.transform.position);
+			         transform.position =g_my_battleship.transform.position + new Vector3(0f,130f,0f);
+				     Quaternion enemyrotationInfo = Quaternion.LookRotation(g_enemy_battleship.transform.position-transform.position);
 					// Inside ±15° of the aim direction, the camera locks onto the enemy. Outside
 					// that, the stick steers. The euler y values wrap at 360, so headings near
 					// north can differ by about 360 and do not lock.
 					if(enemyrotationInfo.eulerAngles.y - rotationInfo.eulerAngles.y < 15f && enemyrotationInfo.eulerAngles.y - rotationInfo.eulerAngles.y > -15f)
 					{
-			    		  base.transform.LookAt (g_enemy_battleship.transform.position + new Vector3(0,10.0f,0));
+			    		  transform.LookAt (g_enemy_battleship.transform.position + new Vector3(0,10.0f,0));
 					}
 					else
 					{
-			   	      base.transform.Rotate (new Vector3 (-2.0f*stick_lookforward, 180.0f*stick_lookhorizontal/(1.1f + 18.0f*stick_lookforward) + stick_local_rotation, 0));
+			   	      transform.Rotate (new Vector3 (-2.0f*stick_lookforward, 180.0f*stick_lookhorizontal/(1.1f + 18.0f*stick_lookforward) + stick_local_rotation, 0));
 					}
 				  }
 				  else if(stick_control_mode == 2)
 				  {
-			   	    base.transform.Rotate (new Vector3 (0.0f, stick_local_rotation, 0));
+			   	    transform.Rotate (new Vector3 (0.0f, stick_local_rotation, 0));
 				  }
-	              camera_ship_distance = Vector3.Distance(base.transform.position,g_my_battleship.transform.position);
+	              camera_ship_distance = Vector3.Distance(transform.position,g_my_battleship.transform.position);
 		          // The last distance and heading are stored here (rotated by 180°, the opposite
 		          // side) so that mode 3 of the stick can orbit from where this view left off.
-		          camera_ship_rotation_y = base.transform.rotation.eulerAngles.y + 180f;
+		          camera_ship_rotation_y = transform.rotation.eulerAngles.y + 180f;
 				}
 				else
 				{
@@ -735,8 +735,8 @@ namespace RenriNia
 					ship_distance3 = camera_ship_distance * stick_lookforward * stick_lookforward / 0.2f;
                     if(ship_distance2 < 10.0f)ship_distance2 = 10.0f;
                     if(ship_distance3 < 30.0f)ship_distance3 = 30.0f;
-			      base.transform.position =g_my_battleship.transform.position + new Vector3(ship_distance3 * Mathf.Sin(0.0175f*(camera_ship_rotation_y+stick_local_rotation/2.0f)),ship_distance2,ship_distance3 * Mathf.Cos(0.0175f*(camera_ship_rotation_y+stick_local_rotation/2.0f)));
-			      base.transform.LookAt (g_my_battleship.transform.position + new Vector3(0,20.0f,0));
+			      transform.position =g_my_battleship.transform.position + new Vector3(ship_distance3 * Mathf.Sin(0.0175f*(camera_ship_rotation_y+stick_local_rotation/2.0f)),ship_distance2,ship_distance3 * Mathf.Cos(0.0175f*(camera_ship_rotation_y+stick_local_rotation/2.0f)));
+			      transform.LookAt (g_my_battleship.transform.position + new Vector3(0,20.0f,0));
 				}
 
 				float at_fire_pos = g_my_battleship.GetComponent<ship_navigate>().all_fire_control;
@@ -761,12 +761,12 @@ namespace RenriNia
 					Sin1atheta2 = Mathf.Asin(Sin2theta_one);
 					AngleRadian = Sin1atheta2 / 2;
 					AngleRadianAngle = AngleRadian*180/3.1415f;
-					base.transform.rotation = Quaternion.LookRotation(g_my_fire_target.transform.position-g_my_battleship.transform.position);
+					transform.rotation = Quaternion.LookRotation(g_my_fire_target.transform.position-g_my_battleship.transform.position);
 					// The computed elevation is applied as a negative pitch, because in Unity a
 					// negative x rotation tilts the view upward.
-					base.transform.localEulerAngles = new Vector3(-1.0f*AngleRadianAngle, base.transform.localEulerAngles.y, base.transform.localEulerAngles.z);
-					original_position = base.transform.position;
-					original_forward = base.transform.forward;
+					transform.localEulerAngles = new Vector3(-1.0f*AngleRadianAngle, transform.localEulerAngles.y, transform.localEulerAngles.z);
+					original_position = transform.position;
+					original_forward = transform.forward;
 					camera_fly_time = 0f;
 					camera_fly_height = 0.0f;
 					camera_fly_stop_time = 1000.0f;
@@ -786,16 +786,16 @@ namespace RenriNia
 				// factor/10 in both this drop and the forward travel keeps the point on the same
 				// parabola while it slows down.
 				houdan_grabity_down_length = 0.5*camera_fly_time*camera_fly_time*gravity_acceleration*(camera_fly_reduce_factor/10.0)*(camera_fly_reduce_factor/10.0);
-				base.transform.position = original_position + original_forward*houdan_initial_speed*camera_fly_time*(float)camera_fly_reduce_factor/10.0f;
-				base.transform.position -= new Vector3(0.0f,(float)houdan_grabity_down_length,0.0f);
+				transform.position = original_position + original_forward*houdan_initial_speed*camera_fly_time*(float)camera_fly_reduce_factor/10.0f;
+				transform.position -= new Vector3(0.0f,(float)houdan_grabity_down_length,0.0f);
 
-				base.transform.rotation = Quaternion.LookRotation(initial_fire_target_position-base.transform.position);
+				transform.rotation = Quaternion.LookRotation(initial_fire_target_position-transform.position);
 				// Keeps the highest y reached so far. Each new peak pushes the stop time forward,
 				// so slowing starts only after the apex. Example: if the peak is reached at t = 4,
 				// stop time = 4*2-3 = 5; at t = 2, stop time = 3.
-				if(base.transform.position.y > camera_fly_height)
+				if(transform.position.y > camera_fly_height)
 				{
-					camera_fly_height = base.transform.position.y;
+					camera_fly_height = transform.position.y;
 					if(camera_fly_time>3.0f)	
 					{
 						camera_fly_stop_time = camera_fly_time*2.0f-3.0f;
@@ -824,8 +824,8 @@ namespace RenriNia
 				if(camera_fly_time>(camera_fly_stop_time*1.333f+3.0f))
 				{
 				    camera_mode = 2;
-				    base.transform.position = g_my_battleship.transform.position +new Vector3(0f,30f,0f);
-				    base.transform.parent = g_my_battleship.transform;
+				    transform.position = g_my_battleship.transform.position +new Vector3(0f,30f,0f);
+				    transform.parent = g_my_battleship.transform;
 				    g_my_fire_target.transform.position = g_enemy_battleship.transform.position;
    		            camera_fly_one_shot = 0;
 				}
@@ -835,8 +835,8 @@ namespace RenriNia
 			{
 			    // The map view looks straight down from a fixed point. -100 and -1000 keep the
 			    // same x and z, so the look direction is vertical.
-			    base.transform.position = new Vector3(2000.0f,-100.0f,2000.0f);
-			    base.transform.LookAt (new Vector3(2000.0f,-1000.0f,2000.0f));
+			    transform.position = new Vector3(2000.0f,-100.0f,2000.0f);
+			    transform.LookAt (new Vector3(2000.0f,-1000.0f,2000.0f));
 			    Camera.main.fieldOfView  = map_field_of_view;
 				camera_fly_one_shot = 0;
 				ui_button_watch_enemyship.gameObject.SetActive (false);
@@ -846,7 +846,7 @@ namespace RenriNia
 
 			// old_position is taken before the debug keys, so "w" and "x" move only horizontally.
 			Vector3 old_position;
-			old_position = base.transform.position;
+			old_position = transform.position;
 
 
 			// for computer simulation
@@ -854,14 +854,14 @@ namespace RenriNia
 			
         if (Input.GetKey("w"))
         {
-		    base.transform.position = base.transform.position + base.transform.forward*30.0f*Time.deltaTime;
-		    base.transform.position = new Vector3(base.transform.position.x,old_position.y,base.transform.position.z);
+		    transform.position = transform.position + transform.forward*30.0f*Time.deltaTime;
+		    transform.position = new Vector3(transform.position.x,old_position.y,transform.position.z);
         }
 		
         if (Input.GetKey("x"))
         {
-		    base.transform.position = base.transform.position - base.transform.forward*30.0f*Time.deltaTime;
-		    base.transform.position = new Vector3(base.transform.position.x,old_position.y,base.transform.position.z);
+		    transform.position = transform.position - transform.forward*30.0f*Time.deltaTime;
+		    transform.position = new Vector3(transform.position.x,old_position.y,transform.position.z);
         }
 
 
@@ -897,53 +897,53 @@ namespace RenriNia
 
         if (Input.GetKey("d"))
         {
-			base.transform.Rotate(0, 50.0f*Time.deltaTime, 0,Space.World);
+			transform.Rotate(0, 50.0f*Time.deltaTime, 0,Space.World);
         }
 			
         if (Input.GetKey("a"))
         {
-			base.transform.Rotate(0,-50.0f*Time.deltaTime, 0,Space.World);
+			transform.Rotate(0,-50.0f*Time.deltaTime, 0,Space.World);
         }
 
         if (Input.GetKey("q"))
         {
-		    base.transform.position = new Vector3(base.transform.position.x,base.transform.position.y+10.0f*Time.deltaTime,base.transform.position.z);
+		    transform.position = new Vector3(transform.position.x,transform.position.y+10.0f*Time.deltaTime,transform.position.z);
         }
 
         if (Input.GetKey("z"))
         {
-		    base.transform.position = new Vector3(base.transform.position.x,base.transform.position.y-10.0f*Time.deltaTime,base.transform.position.z);
+		    transform.position = new Vector3(transform.position.x,transform.position.y-10.0f*Time.deltaTime,transform.position.z);
         }
 
         if (Input.GetKey("e"))
         {
-			base.transform.Rotate(-50.0f*Time.deltaTime, 0,0,Space.Self);
+			transform.Rotate(-50.0f*Time.deltaTime, 0,0,Space.Self);
         }
 
         if (Input.GetKey("c"))
         {
-			base.transform.Rotate(50.0f*Time.deltaTime, 0,0,Space.Self);
+			transform.Rotate(50.0f*Time.deltaTime, 0,0,Space.Self);
         }
 
    
    	    if (Input.GetKey("up"))
         {
-		    base.transform.position = base.transform.position + base.transform.forward*30.0f*Time.deltaTime;
+		    transform.position = transform.position + transform.forward*30.0f*Time.deltaTime;
         }
 		
         if (Input.GetKey("down"))
         {
-		    base.transform.position = base.transform.position - base.transform.forward*30.0f*Time.deltaTime;
+		    transform.position = transform.position - transform.forward*30.0f*Time.deltaTime;
         }
 
         if (Input.GetKey("right"))
         {
-			base.transform.Rotate(0, 50.0f*Time.deltaTime, 0);
+			transform.Rotate(0, 50.0f*Time.deltaTime, 0);
         }
 			
         if (Input.GetKey("left"))
         {
-			base.transform.Rotate(0,-50.0f*Time.deltaTime, 0);
+			transform.Rotate(0,-50.0f*Time.deltaTime, 0);
         }
 		}
 
@@ -1049,21 +1049,21 @@ namespace RenriNia
 		
 		public void OnFiremode()
 		{
-			base.transform.position =g_my_battleship.transform.position + new Vector3(0f,30f,0f);
-			base.transform.parent = g_my_battleship.transform;
+			transform.position =g_my_battleship.transform.position + new Vector3(0f,30f,0f);
+			transform.parent = g_my_battleship.transform;
 			g_my_fire_target.transform.position = g_enemy_battleship.transform.position;
 			camera_mode = 2;
 			ui_zoom_on = 0;
 		}
 		public void OnEnemyshipmode()
 		{
-			base.transform.parent = g_enemy_battleship.transform;
+			transform.parent = g_enemy_battleship.transform;
 			camera_mode = 5;
 			ui_zoom_on = 0;
 		}
 		public void OnSkyviewmode()
 		{
-			base.transform.parent = g_my_battleship.transform;
+			transform.parent = g_my_battleship.transform;
 			camera_mode = 4;
 			ui_zoom_on = 0;
 		}
